@@ -200,12 +200,12 @@ namespace JS_Visual_Programmer
         
         /// <summary>
         /// Picks the step sequence and the four step handlers for one download mode. It also
-        /// empties the file queue, so the files must be added with GetFile after this call. Every
-        /// sequence ends with EXIT then IDLE.
+        /// empties the file queue and its count, so the files must be added with GetFile after
+        /// this call. Every sequence ends with EXIT then IDLE.
         /// </summary>
         public bool GetDownloadeWorkStatus(TYPE_DOWNLOADE Type)
         {
-            if (Type == TYPE_DOWNLOADE.Offlime)
+            if (Type == TYPE_DOWNLOADE.DAP)
             {
                 DownloadTable = new TYPE_DOWNLOADE_WORK_STATUS[] {  TYPE_DOWNLOADE_WORK_STATUS.DL_WORK_STATUS_INIT,
                                                                     TYPE_DOWNLOADE_WORK_STATUS.DL_WORK_STATUS_EFLASH_DOWNLOAD_DRIVE,
@@ -273,6 +273,7 @@ namespace JS_Visual_Programmer
             }
 
             index.Clear();
+            sys_param.download_file_num = 0;
 
             return true;
         }
@@ -297,7 +298,7 @@ namespace JS_Visual_Programmer
         /// <summary>
         /// Stores one image and queues it for download. Returns false only for an empty buffer.
         /// Indices 0..5 and 6..7 get an 8-byte header and are queued. Indices 8 and up are stored
-        /// raw, and only DL_SCRIPT among them is queued. A repeated index is queued again.
+        /// raw, and only DAP_FILE_CODE among them is queued. A repeated index is queued again.
         /// </summary>
         public bool GetFile(TYPE_DOWNLOADE_FILE_INDEX FileIndex, uint Crc, byte[] databuf)
         {            
@@ -314,7 +315,7 @@ namespace JS_Visual_Programmer
             {
                 // Addresses for files 1..5 are set only when the table file is loaded. File 0
                 // keeps the default address 0.
-                if (Fileindex == (uint)TYPE_DOWNLOADE_FILE_INDEX.DL_FILE_INDEX_TABLE)
+                if (Fileindex == (uint)TYPE_DOWNLOADE_FILE_INDEX.FLASH_FILE_TABLE)
                 {       
                     filedata[1].Addr = 0x2000;
                     filedata[2].Addr = 0x3000;
@@ -372,7 +373,7 @@ namespace JS_Visual_Programmer
                 filedata[(int)Fileindex].Data = new byte[Len];
                 Array.Copy(databuf, 0, filedata[(int)Fileindex].Data, 0, Len);
 
-                if (Fileindex == (uint)TYPE_DOWNLOADE_FILE_INDEX.DL_FILE_INDEX_DL_SCRIPT)
+                if (Fileindex == (uint)TYPE_DOWNLOADE_FILE_INDEX.DAP_FILE_CODE)
                 {
                     index.Enqueue(Fileindex);
                     sys_param.download_file_num++;
@@ -883,8 +884,8 @@ namespace JS_Visual_Programmer
         }
 
         /// <summary>
-        /// Clearing the queue makes sure the next run does not resume with the files left over from
-        /// a failed one.
+        /// Clearing the queue and its count makes sure the next run does not resume with the files
+        /// left over from a failed one.
         /// </summary>
         public void HandlingError(uint error)
         {
@@ -921,6 +922,7 @@ namespace JS_Visual_Programmer
                     break;  
             }
             index.Clear();
+            sys_param.download_file_num = 0;
             UITextPrint(HandlerBuf);
         }
 
@@ -977,25 +979,25 @@ namespace JS_Visual_Programmer
                                 InfoBuf = "Cmd Download Start...\r\n";
                                 break;
                             }
-                        case (uint)TYPE_DOWNLOADE_FILE_INDEX.DL_FILE_INDEX_TABLE:
+                        case (uint)TYPE_DOWNLOADE_FILE_INDEX.FLASH_FILE_TABLE:
                             {
                                 ProcessInfo = 80;
                                 InfoBuf = "Table Download Start...\r\n";
                                 break;
                             }
-                        case (uint)TYPE_DOWNLOADE_FILE_INDEX.DL_FILE_INDEX_NVR:
+                        case (uint)TYPE_DOWNLOADE_FILE_INDEX.FLASH_FILE_NVR:
                             {
                                 ProcessInfo = 40;
                                 InfoBuf = "NVR Download Start...\r\n";
                                 break;
                             }
-                        case (uint)TYPE_DOWNLOADE_FILE_INDEX.DL_FILE_INDEX_DRIVER:
+                        case (uint)TYPE_DOWNLOADE_FILE_INDEX.FLASH_FILE_DRIVER:
                             {
                                 ProcessInfo = 50;
                                 InfoBuf = "Driver Download Start...\r\n";
                                 break;
                             }
-                        case (uint)TYPE_DOWNLOADE_FILE_INDEX.DL_FILE_INDEX_SHORT:
+                        case (uint)TYPE_DOWNLOADE_FILE_INDEX.FLASH_FILE_SHORT:
                             {
                                 ProcessInfo = 60;
                                 InfoBuf = "Short Download Start...\r\n";
@@ -1038,25 +1040,25 @@ namespace JS_Visual_Programmer
                                 InfoBuf = "Cmd Download Succeed\r\n";
                                 break;
                             }
-                        case (uint)TYPE_DOWNLOADE_FILE_INDEX.DL_FILE_INDEX_TABLE:
+                        case (uint)TYPE_DOWNLOADE_FILE_INDEX.FLASH_FILE_TABLE:
                             {
                                 ProcessInfo = 90;
                                 InfoBuf = "Table Download Succeed\r\n";
                                 break;
                             }
-                        case (uint)TYPE_DOWNLOADE_FILE_INDEX.DL_FILE_INDEX_NVR:
+                        case (uint)TYPE_DOWNLOADE_FILE_INDEX.FLASH_FILE_NVR:
                             {
                                 ProcessInfo = 50;
                                 InfoBuf = "NVR Download Succeed\r\n";
                                 break;
                             }
-                        case (uint)TYPE_DOWNLOADE_FILE_INDEX.DL_FILE_INDEX_DRIVER:
+                        case (uint)TYPE_DOWNLOADE_FILE_INDEX.FLASH_FILE_DRIVER:
                             {
                                 ProcessInfo = 60;
                                 InfoBuf = "Driver Download Succeed\r\n";
                                 break;
                             }
-                        case (uint)TYPE_DOWNLOADE_FILE_INDEX.DL_FILE_INDEX_SHORT:
+                        case (uint)TYPE_DOWNLOADE_FILE_INDEX.FLASH_FILE_SHORT:
                             {
                                 ProcessInfo = 70;
                                 InfoBuf = "Short Download Succeed\r\n";

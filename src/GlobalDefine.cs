@@ -29,4 +29,19 @@ namespace JS_Visual_Programmer
 		DAP_FILE_CODE,
 		DAP_FILE_TOTAL,
 	}
+
+    /// <summary>
+    /// Failure causes that BurnInterface keeps in error and HandlingError prints.
+    /// </summary>
+    public enum HANDLE_ERROR
+    {
+        INIT_ERROR = 1,
+        CHIP_ERASE_ERROR,
+        DOWNLOAD_FILE_ERROR,
+        Get_CRC_ERROR,
+        VERIFY_ERROR,
+        BOOT_PERMISSION_GET,
+        UPDATE_ERROR,
+        TIMEOUT,
+    }
 }

@@ -2206,11 +2206,11 @@ namespace JS_Visual_Programmer
         {
             // Places one FLASH file in the 16-byte table. Slot k (4 bytes, little-endian) holds
             // the start offset of the file with index FLASH_FILE_NVR + k, and only indices below
-            // DAP_FILE_NVR have a slot. The file's own slot must already be set (not -1). Its
+            // FLASH_FILE_TOTAL have a slot. The file's own slot must already be set (not -1). Its
             // length, rounded up to 4 KiB, is added to that start and written as the start of the
             // next slot, so files have to be placed in slot order.
             if ((Index < TYPE_DOWNLOADE_FILE_INDEX.FLASH_FILE_NVR )||
-                 (Index >= TYPE_DOWNLOADE_FILE_INDEX.DAP_FILE_NVR))
+                 (Index >= TYPE_DOWNLOADE_FILE_INDEX.FLASH_FILE_TOTAL))
             {
                 return false;
             }
@@ -4042,7 +4042,7 @@ namespace JS_Visual_Programmer
         {
             config_ini_file.File_WriteString(IniCommon.config_node[5], IniCommon.ui_config_table[5], comboBox_load_nvr_file.Text, config_path);
 
-            if (!BinFileCheck(comboBox_load_nvr_file.Text))
+            if (!NvrFileCheck(comboBox_load_nvr_file.Text))
             {
                 if (Langue_English)
                 {

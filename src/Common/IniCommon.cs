@@ -21,7 +21,8 @@ namespace JS_Visual_Programmer.Common
                 "UI_CONFIG_CHIP_FLAG_TABLE",
                 "UI_CHIP_CORE",
                 "UI_CONFIG_CUSTOMER_ID_TABLE",
-                "UI_CONFIG_ADDR_CUSTOMER_ID_TABLE"
+                "UI_CONFIG_ADDR_CUSTOMER_ID_TABLE",
+                "UI_SETTING_CONFIG_ROLLING_CODE"
         };
 
         public static readonly string[] ui_chip_core_table =  { "chip_core" };
@@ -121,6 +122,16 @@ namespace JS_Visual_Programmer.Common
                  "write_main_code_area_enable","main_code_check_enable","main_code_check_length",
                  "write_NVR_0_1_area_enable","reset_pin_enable","SWD_CLK_up_enable",
                  "MAP_enable","super_mode_enable"
+        };
+
+        /// <summary>
+        /// Rolling code keys: start address, start value (64-bit), sum value, end value (64-bit),
+        /// byte count, big-endian flag, MAIN-area flag, forbid end value, forbid rolling code.
+        /// </summary>
+        public static readonly string[] ui_setting_config_rolling_code_table = {"rolling_code_start_address","rolling_code_start_value",
+                 "rolling_code_sum_value","rolling_code_end_value","rolling_code_byte_number",
+                 "rolling_code_big_endian_enable","rolling_code_main_area_enable",
+                 "forbid_end_value_enable","forbid_rolling_code_enable"
         };
     }
 }
