@@ -423,10 +423,14 @@ namespace JS_Visual_Programmer
         /// </summary>
         public bool HaltCore()
         {
-            if (MemWriteWord(DHCSR, 0xA05F0003) == false)
-            {
-                return false;
-            }
+            return MemWriteWord(DHCSR, 0xA05F0003) && WaitForDhcsr(0x00020000);
+        }
+
+        /// <summary>
+        /// Waits for a DHCSR status bit: S_HALT (bit 17) or S_REGRDY (bit 16).
+        /// </summary>
+        bool WaitForDhcsr(uint bit)
+        {
             uint status = 0;
             int tries = 0;
             do
@@ -435,26 +439,13 @@ namespace JS_Visual_Programmer
                 {
                     return false;
                 }
-            } while ((status & 0x00020000) == 0);
+            } while ((status & bit) == 0);
             return true;
         }
 
         bool WriteCoreRegister(uint register, uint value)
         {
-            if (MemWriteWord(DCRDR, value) == false || MemWriteWord(DCRSR, 0x00010000 | register) == false)
-            {
-                return false;
-            }
-            uint status = 0;
-            int tries = 0;
-            do
-            {
-                if (MemReadWord(DHCSR, ref status) == false || ++tries > MAX_TRIES)
-                {
-                    return false;
-                }
-            } while ((status & 0x00010000) == 0);
-            return true;
+            return MemWriteWord(DCRDR, value) && MemWriteWord(DCRSR, 0x00010000 | register) && WaitForDhcsr(0x00010000);
         }
 
         /// <summary>

@@ -44,8 +44,9 @@ namespace JS_Visual_Programmer
                 {
                     continue;
                 }
+                int slot = i > 4 ? i - 1 : i;
                 this.checkBox_enable[i] = new System.Windows.Forms.CheckBox();
-                this.checkBox_enable[i].Location = new System.Drawing.Point(12 + (i % 2) * 180, 35 + (i / 2) * 26);
+                this.checkBox_enable[i].Location = new System.Drawing.Point(12 + (slot % 2) * 180, 35 + (slot / 2) * 26);
                 this.checkBox_enable[i].Name = "checkBox_" + IniCommon.ui_setting_config_parameter_table[i];
                 this.checkBox_enable[i].Size = new System.Drawing.Size(175, 20);
                 this.checkBox_enable[i].Text = ParameterText[i];
@@ -54,14 +55,14 @@ namespace JS_Visual_Programmer
             // 
             // label_check_length
             // 
-            this.label_check_length.Location = new System.Drawing.Point(12, 170);
+            this.label_check_length.Location = new System.Drawing.Point(12, 165);
             this.label_check_length.Name = "label_check_length";
             this.label_check_length.Size = new System.Drawing.Size(175, 20);
             this.label_check_length.Text = ParameterText[4];
             // 
             // textBox_check_length
             // 
-            this.textBox_check_length.Location = new System.Drawing.Point(192, 168);
+            this.textBox_check_length.Location = new System.Drawing.Point(192, 163);
             this.textBox_check_length.Name = "textBox_check_length";
             this.textBox_check_length.Size = new System.Drawing.Size(120, 21);
             // 

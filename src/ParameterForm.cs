@@ -16,12 +16,10 @@ namespace JS_Visual_Programmer
             "Main Code Check Length：", "Write NVR 0/1 Area", "Reset Pin", "SWD CLK Pull-up", "MAP", "Super Mode" };
 
         public FileOperation update_cfg = new FileOperation();
-        public bool Versions_temp = false;
         private string[] ParameterText;
 
         public ParameterForm(string bin_file_path, bool Versions, bool Langue_English)
         {
-            Versions_temp = Versions;
             ParameterText = Langue_English ? ParameterTextEnglish : ParameterTextChinese;
 
             InitializeComponent();
