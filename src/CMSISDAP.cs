@@ -146,7 +146,7 @@ namespace JS_Visual_Programmer
             return response;
         }
 
-        static void PutWord(byte[] buf, int offset, uint value)
+        internal static void PutWord(byte[] buf, int offset, uint value)
         {
             buf[offset] = (byte)value;
             buf[offset + 1] = (byte)(value >> 8);
@@ -154,7 +154,7 @@ namespace JS_Visual_Programmer
             buf[offset + 3] = (byte)(value >> 24);
         }
 
-        static uint GetWord(byte[] buf, int offset)
+        internal static uint GetWord(byte[] buf, int offset)
         {
             return (uint)(buf[offset] | buf[offset + 1] << 8 | buf[offset + 2] << 16 | buf[offset + 3] << 24);
         }

@@ -123,19 +123,6 @@ namespace JS_Visual_Programmer
             return device;
         }
 
-        static uint Word(byte[] buf, int offset)
-        {
-            return (uint)(buf[offset] | buf[offset + 1] << 8 | buf[offset + 2] << 16 | buf[offset + 3] << 24);
-        }
-
-        static void PutWord(byte[] buf, int offset, uint value)
-        {
-            buf[offset] = (byte)value;
-            buf[offset + 1] = (byte)(value >> 8);
-            buf[offset + 2] = (byte)(value >> 16);
-            buf[offset + 3] = (byte)(value >> 24);
-        }
-
         /// <summary>
         /// Answers one 64-byte request with one 64-byte response; null once unplugged.
         /// </summary>
@@ -205,15 +192,15 @@ namespace JS_Visual_Programmer
 
         bool Storage(byte[] request, byte[] response)
         {
-            uint addr = Word(request, 1);
+            uint addr = CMSISDAP.GetWord(request, 1);
             switch (request[0])
             {
                 case CMSISDAP.FLASH_INIT:
-                    PutWord(response, 2, Id);
-                    PutWord(response, 6, Word(Encoding.ASCII.GetBytes(Version), 0));
+                    CMSISDAP.PutWord(response, 2, Id);
+                    CMSISDAP.PutWord(response, 6, CMSISDAP.GetWord(Encoding.ASCII.GetBytes(Version), 0));
                     return true;
                 case CMSISDAP.FLASH_ERASE:
-                    long length = (long)Word(request, 5) * SECTOR_SIZE;
+                    long length = (long)CMSISDAP.GetWord(request, 5) * SECTOR_SIZE;
                     if (addr % SECTOR_SIZE != 0 || !InStorage(addr, length))
                     {
                         return false;
@@ -240,12 +227,12 @@ namespace JS_Visual_Programmer
                     Array.Copy(ReadStorage(addr, request[5]), 0, response, 2, request[5]);
                     return true;
                 case CMSISDAP.FLASH_CRC:
-                    int len = (int)Word(request, 5);
+                    int len = (int)CMSISDAP.GetWord(request, 5);
                     if (!InStorage(addr, len))
                     {
                         return false;
                     }
-                    PutWord(response, 2, Common.Common.CRC32(ReadStorage(addr, len), len));
+                    CMSISDAP.PutWord(response, 2, Common.Common.CRC32(ReadStorage(addr, len), len));
                     return true;
                 case CMSISDAP.FLASH_UPDATE:
                     if (request[1] > 3)
@@ -266,7 +253,7 @@ namespace JS_Visual_Programmer
                 case CMSISDAP.BOOT_PERMISSION:
                     return true;
                 case CMSISDAP.BOOT_STATUS:
-                    PutWord(response, 2, BootStatus);
+                    CMSISDAP.PutWord(response, 2, BootStatus);
                     return true;
                 default:
                     return false;
@@ -303,7 +290,7 @@ namespace JS_Visual_Programmer
                 uint value = 0;
                 if ((req & CMSISDAP.TRANSFER_READ) == 0)
                 {
-                    value = Word(request, at);
+                    value = CMSISDAP.GetWord(request, at);
                     at += 4;
                 }
                 if (!Register(req, ref value))
@@ -313,7 +300,7 @@ namespace JS_Visual_Programmer
                 }
                 if ((req & CMSISDAP.TRANSFER_READ) != 0)
                 {
-                    PutWord(response, put, value);
+                    CMSISDAP.PutWord(response, put, value);
                     put += 4;
                 }
             }
@@ -330,7 +317,7 @@ namespace JS_Visual_Programmer
             byte ack = 1;
             for (; done < count && done < 15; done++)
             {
-                uint value = read ? 0 : Word(request, 5 + done * 4);
+                uint value = read ? 0 : CMSISDAP.GetWord(request, 5 + done * 4);
                 if (!Register(req, ref value))
                 {
                     ack = 4;
@@ -338,7 +325,7 @@ namespace JS_Visual_Programmer
                 }
                 if (read)
                 {
-                    PutWord(response, 4 + done * 4, value);
+                    CMSISDAP.PutWord(response, 4 + done * 4, value);
                 }
             }
             response[1] = (byte)done;
@@ -409,12 +396,12 @@ namespace JS_Visual_Programmer
         {
             if (addr >= RAM_BASE && addr + 4 <= RAM_BASE + RAM_SIZE)
             {
-                value = Word(ram, (int)(addr - RAM_BASE));
+                value = CMSISDAP.GetWord(ram, (int)(addr - RAM_BASE));
                 return true;
             }
             if (addr + 4 <= TARGET_FLASH_SIZE)
             {
-                value = Word(TargetFlash, (int)addr);
+                value = CMSISDAP.GetWord(TargetFlash, (int)addr);
                 return true;
             }
             switch (addr)
@@ -434,7 +421,7 @@ namespace JS_Visual_Programmer
         {
             if (addr >= RAM_BASE && addr + 4 <= RAM_BASE + RAM_SIZE)
             {
-                PutWord(ram, (int)(addr - RAM_BASE), value);
+                CMSISDAP.PutWord(ram, (int)(addr - RAM_BASE), value);
                 if (driverRunning)
                 {
                     Driver(addr, value);
@@ -454,7 +441,7 @@ namespace JS_Visual_Programmer
                     if (resume)
                     {
                         // The started driver posts its ready word.
-                        PutWord(ram, (int)(PROG_RSP_DATA - RAM_BASE), READY_WORD);
+                        CMSISDAP.PutWord(ram, (int)(PROG_RSP_DATA - RAM_BASE), READY_WORD);
                     }
                     return true;
                 case CMSISDAP.DCRSR:
@@ -482,12 +469,12 @@ namespace JS_Visual_Programmer
 
         uint RamWord(uint addr)
         {
-            return Word(ram, (int)(addr - RAM_BASE));
+            return CMSISDAP.GetWord(ram, (int)(addr - RAM_BASE));
         }
 
         void SetRamWord(uint addr, uint value)
         {
-            PutWord(ram, (int)(addr - RAM_BASE), value);
+            CMSISDAP.PutWord(ram, (int)(addr - RAM_BASE), value);
         }
 
         /// <summary>
