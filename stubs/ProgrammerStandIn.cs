@@ -396,7 +396,7 @@ namespace JS_Visual_Programmer
         {
             if (addr >= RAM_BASE && addr + 4 <= RAM_BASE + RAM_SIZE)
             {
-                value = CMSISDAP.GetWord(ram, (int)(addr - RAM_BASE));
+                value = RamWord(addr);
                 return true;
             }
             if (addr + 4 <= TARGET_FLASH_SIZE)
@@ -421,7 +421,7 @@ namespace JS_Visual_Programmer
         {
             if (addr >= RAM_BASE && addr + 4 <= RAM_BASE + RAM_SIZE)
             {
-                CMSISDAP.PutWord(ram, (int)(addr - RAM_BASE), value);
+                SetRamWord(addr, value);
                 if (driverRunning)
                 {
                     Driver(addr, value);
@@ -441,7 +441,7 @@ namespace JS_Visual_Programmer
                     if (resume)
                     {
                         // The started driver posts its ready word.
-                        CMSISDAP.PutWord(ram, (int)(PROG_RSP_DATA - RAM_BASE), READY_WORD);
+                        SetRamWord(PROG_RSP_DATA, READY_WORD);
                     }
                     return true;
                 case CMSISDAP.DCRSR:
