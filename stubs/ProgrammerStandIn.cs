@@ -43,7 +43,7 @@ namespace JS_Visual_Programmer
         public byte FailingCommand = 0;
 
         // Target state.
-        public byte[] TargetFlash = new byte[TARGET_FLASH_SIZE];
+        public byte[] TargetFlash;
         /// <summary>Makes the target's flash driver report an erase failure.</summary>
         public bool TargetEraseFails = false;
         byte[] ram = new byte[RAM_SIZE];
@@ -56,10 +56,18 @@ namespace JS_Visual_Programmer
         ProgrammerStandIn(string path)
         {
             storagePath = path;
-            for (int i = 0; i < TargetFlash.Length; i++)
+            TargetFlash = Blank(TARGET_FLASH_SIZE);
+        }
+
+        /// <summary>Erased flash: every byte 0xFF.</summary>
+        static byte[] Blank(long length)
+        {
+            byte[] blank = new byte[length];
+            for (int i = 0; i < blank.Length; i++)
             {
-                TargetFlash[i] = 0xFF;
+                blank[i] = 0xFF;
             }
+            return blank;
         }
 
         /// <summary>
@@ -106,11 +114,7 @@ namespace JS_Visual_Programmer
             {
                 if (fs.Length < STORAGE_SIZE)
                 {
-                    byte[] blank = new byte[STORAGE_SIZE - fs.Length];
-                    for (int i = 0; i < blank.Length; i++)
-                    {
-                        blank[i] = 0xFF;
-                    }
+                    byte[] blank = Blank(STORAGE_SIZE - fs.Length);
                     fs.Seek(0, SeekOrigin.End);
                     fs.Write(blank, 0, blank.Length);
                 }
@@ -205,11 +209,7 @@ namespace JS_Visual_Programmer
                     {
                         return false;
                     }
-                    byte[] blank = new byte[length];
-                    for (int i = 0; i < blank.Length; i++)
-                    {
-                        blank[i] = 0xFF;
-                    }
+                    byte[] blank = Blank(length);
                     WriteStorage(addr, blank, 0, blank.Length);
                     return true;
                 case CMSISDAP.FLASH_WRITE:
@@ -496,10 +496,7 @@ namespace JS_Visual_Programmer
                         }
                         else
                         {
-                            for (int i = 0; i < TargetFlash.Length; i++)
-                            {
-                                TargetFlash[i] = 0xFF;
-                            }
+                            TargetFlash = Blank(TARGET_FLASH_SIZE);
                         }
                         break;
                     case 2:
