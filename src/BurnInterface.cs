@@ -145,14 +145,15 @@ namespace JS_Visual_Programmer
             public void ResetStatus(int cnt)
             {
                 Count = cnt;
-                // Due time 0 starts the new countdown at once. A timeout signalled earlier may
-                // still be pending on the event until GetStatus consumes it.
+                // Due time 0 starts the new countdown at once. A timeout signalled during the
+                // previous step is cleared, so it cannot fail the next one.
                 stateTimer.Change(0, 600);
+                autoEvent.Reset();
             }
             public void SetToutStatus()
             {
-                // Called on EXIT. The timer is stopped for good and the event is left set, so any
-                // later GetStatus call on this instance reports a timeout.
+                // Called on EXIT, FAILED and cancel. The timer is stopped for good and the event is
+                // left set, so any later GetStatus call on this instance reports a timeout.
                 stateTimer.Dispose();
                 autoEvent.Set();
             }
@@ -524,9 +525,9 @@ namespace JS_Visual_Programmer
                 return false;
             }
 
-            // The target counts 32-bit words. Any remainder of cnt below 4 bytes is not included
-            // in the count.
-            int tCnt = cnt / 4;
+            // The target counts 32-bit words. A remainder of cnt below 4 bytes takes one more
+            // word, so the last bytes are programmed too.
+            int tCnt = (cnt + 3) / 4;
 
             writebuf[4] = (byte)(tCnt & 0xff);
             writebuf[5] = (byte)(tCnt >> 8 & 0xff);
@@ -613,8 +614,9 @@ namespace JS_Visual_Programmer
             byte[] writebuf = new byte[12];
 
             // The word count and the expected CRC both come from the stored image at index 10, not
-            // from the file just written.
-            int tCnt = filedata[10].DataLen / 4;
+            // from the file just written. DAP_DownloadFile fills a last partial word with zero
+            // bytes, and the target's CRC covers them too.
+            int tCnt = (filedata[10].DataLen + 3) / 4;
 
             writebuf[4] = (byte)(tCnt & 0xff);
             writebuf[5] = (byte)(tCnt >> 8 & 0xff);
@@ -652,7 +654,9 @@ namespace JS_Visual_Programmer
                 return false;
             }
 
-            if (val != filedata[10].Crc)
+            byte[] programmed = new byte[tCnt * 4];
+            Array.Copy(filedata[10].Data, programmed, filedata[10].DataLen);
+            if (val != Common.Common.CRC32(programmed, programmed.Length))
             {
                 return false;
             }
@@ -722,10 +726,9 @@ namespace JS_Visual_Programmer
 
                 addr += 0x1000;
 
-                // A timeout here returns false without setting error, so the reported error is
-                // whatever was stored last.
                 if (threadStatusChecker.GetStatus() == true)
                 {
+                    error = (uint)HANDLE_ERROR.TIMEOUT;
                     return false;
                 }
             }
@@ -1309,6 +1312,7 @@ namespace JS_Visual_Programmer
                         {
                             WorkInof = "download fail";
                             func_result = false;
+                            threadStatusChecker.SetToutStatus();
                             UICoursePrint(0);
 
                             HandlingError(error);

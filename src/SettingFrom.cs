@@ -302,7 +302,7 @@ namespace JS_Visual_Programmer
             //从PC中获取MAC地址
             string str2 = GetMac();
             textBox_MAC.Text = "XX:XX:XX:XX:XX:XX";
-            if (str2 != null)
+            if (!string.IsNullOrEmpty(str2))
             {
                 textBox_MAC.Text = str2;
             }
@@ -831,7 +831,7 @@ namespace JS_Visual_Programmer
                                     {
                                         string temp_string = null;
                                         temp_string = "ADR " + Convert.ToString(rolling_code_save_address_check[i].rolling_main_first_address, 16) + "to" + Convert.ToString(rolling_code_save_address_check[i].rolling_main_end_address, 16);
-                                        Warning warning = new Warning("Content Error!");
+                                        Warning warning = new Warning(temp_string);
                                         warning.StartPosition = FormStartPosition.CenterScreen;
                                         warning.ShowDialog();
                                     }
@@ -858,7 +858,7 @@ namespace JS_Visual_Programmer
                                     {
                                         string temp_string = null;
                                         temp_string = "ADR " + Convert.ToString(rolling_code_save_address_check[i].rolling_nvr_first_address, 16) + "to" + Convert.ToString(rolling_code_save_address_check[i].rolling_nvr_end_address, 16);
-                                        Warning warning = new Warning("Content Error!");
+                                        Warning warning = new Warning(temp_string);
                                         warning.StartPosition = FormStartPosition.CenterScreen;
                                         warning.ShowDialog();
                                     }

@@ -1439,7 +1439,7 @@ namespace JS_Visual_Programmer
                 // among the first 16 bytes. That last byte before the terminator is the version.
                 // Example: decoded bytes 41 42 43 17 FF give name "ABC" and version byte 0x17.
                 // With no terminator in the first 16 bytes, or one at byte 0 or 1, sum_ch ends as
-                // 0 and no name is built.
+                // 0 and no name is built, and the file matches no model.
                 for (j = 0; j < 16; j++)
                 {
                     if ((0xFF == headbuf[j]) || (0xFE == headbuf[j]))
@@ -1514,7 +1514,7 @@ namespace JS_Visual_Programmer
                         return false;
                     }
                 }
-                else if (false == comboBox_chip_sel.Text.Contains(Type))
+                else if ((null == Type) || (false == comboBox_chip_sel.Text.Contains(Type)))
                 {
                     this.label_check_sel.Text = "XXXXXXXX";
                     this.label_check_sel.ForeColor = Color.FromArgb(204, 204, 204);
@@ -1589,9 +1589,9 @@ namespace JS_Visual_Programmer
         public bool BootFileCheck(string path)
         {
             // Accepts a firmware image whose 32 bytes at offset 0x2000 contain the expected marker
-            // text. The fourth space-separated word there is shown as the file version, so the
-            // text must have at least four words. In a file shorter than 0x2020 bytes the unread
-            // bytes stay 0.
+            // text. The fourth space-separated word there is shown as the file version, so a text
+            // with fewer than four words is refused. In a file shorter than 0x2020 bytes the
+            // unread bytes stay 0.
             if (false == File.Exists(path))
             {
                 return false;
@@ -1610,7 +1610,7 @@ namespace JS_Visual_Programmer
             {
                 str += Convert.ToChar(databuf[j]);
             }
-            if (!str.Contains("JS32-JSLINK"))
+            if (!str.Contains("JS32-JSLINK") || (str.Split(' ').Length < 4))
             {
                 fs.Close();
                 label_FileVersions.Text = "XXXX";
@@ -3183,18 +3183,20 @@ namespace JS_Visual_Programmer
         {
 
              //查询当前设置为DAP下载还是量产下载
-            if ((comboBox_OfflineModeSelect.SelectedIndex == 0) && (Versions == true))//DAP下载
+            // A click during a run only cancels it: the work type and the checks below are for a
+            // new run, and leave the running one alone.
+            if ((true == dowload_idle_status) && (comboBox_OfflineModeSelect.SelectedIndex == 0) && (Versions == true))//DAP下载
             {
                 // The work type is set before the connection and file checks, so it changes even
                 // when the click goes no further.
                 ProcessDownload.GetDownloadeWorkStatus(TYPE_DOWNLOADE.DAP);
             }
-            else                    //自定义下载
+            else if (true == dowload_idle_status)                    //自定义下载
             {
                 ProcessDownload.GetDownloadeWorkStatus(TYPE_DOWNLOADE.Custom);
             }
 
-            if (false == selectBurn.IsOpen)
+            if ((true == dowload_idle_status) && (false == selectBurn.IsOpen))
             {
                 if (Langue_English)
                 {
@@ -3210,7 +3212,7 @@ namespace JS_Visual_Programmer
             BootUpgradeStatu = false;  //升级下载
 
             //Bin文件有效检测
-            if (!BinFileCheck(comboBox_load_bin_file.Text))                                         //验证Bin文件是否有效
+            if ((true == dowload_idle_status) && !BinFileCheck(comboBox_load_bin_file.Text))        //验证Bin文件是否有效
             {
                 if (Langue_English)
                 {
@@ -3671,7 +3673,11 @@ namespace JS_Visual_Programmer
             BootUpgradeStatu = true;           //固件升级
 
             ControlDisable();
-            start_dawnload();
+            // No worker starts when packing fails, so the controls are given back here.
+            if (false == start_dawnload())
+            {
+                ControlEnable();
+            }
         }
         /// <summary>
         /// 点击清空按钮

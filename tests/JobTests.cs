@@ -78,6 +78,10 @@ namespace JS_Visual_Programmer.Tests
 
                 Ui.Choose(form, "comboBox_load_bin_file", Ui.Bin("JS32T030", 0x0004, 16, 64, 500));
                 Assert.Equal("500", Ui.Text(form, "label_DownloadCnt"));
+
+                // A header whose name ends at byte 1 holds no model name: no model takes it.
+                Ui.Choose(form, "comboBox_load_bin_file", Ui.Bin("", 0x0004, 16, 64));
+                Assert.Equal("XXXXXXXX", Ui.Text(form, "label_check_sel"));
             });
         }
 
@@ -397,6 +401,17 @@ namespace JS_Visual_Programmer.Tests
                 Assert.Contains("Online Download Start", Ui.Log(form));
                 Assert.Equal(File.ReadAllBytes(bin).Skip(32), ProgrammerStandIn.Get(standIn).TargetFlash.Take(300));
 
+                // A code length that is no multiple of four is programmed and verified to its
+                // last byte.
+                TextBox log = Ui.Get<TextBox>(form, "textBox_InputMessage");
+                log.Text = "";
+                string odd = Ui.Bin("TS32F020A", 0x1001, 16, 302);
+                Ui.Choose(form, "comboBox_load_bin_file", odd);
+                Ui.Click(form, "buttonSend_Click");
+                Ui.WaitFor(() => Ui.Log(form).Contains("Custom Download File Succeed"));
+                Assert.Equal(File.ReadAllBytes(odd).Skip(32), ProgrammerStandIn.Get(standIn).TargetFlash.Take(302));
+
+                log.Text = "";
                 ProgrammerStandIn.Get(standIn).TargetEraseFails = true;
                 Ui.Click(form, "buttonSend_Click");
                 Ui.WaitFor(() => Ui.Log(form).Contains("Download failed"));
