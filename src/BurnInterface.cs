@@ -113,7 +113,7 @@ namespace JS_Visual_Programmer
             public byte[] Data;
         }
 
-        TYPE_DOWNLOAD_DATA[] filedata = new TYPE_DOWNLOAD_DATA[11];
+        TYPE_DOWNLOAD_DATA[] filedata = new TYPE_DOWNLOAD_DATA[(int)TYPE_DOWNLOADE_FILE_INDEX.DAP_FILE_TOTAL];
 
         Queue index = new Queue(); //FIFO
 
@@ -177,11 +177,7 @@ namespace JS_Visual_Programmer
 
         public List<HIDDevice.interfaceDetails> Scan()
         {
-            List<HIDDevice.interfaceDetails> interface_details;
-            
-            interface_details = cmsisdap_device.ScanDevice();
-
-            return interface_details;
+            return cmsisdap_device.ScanDevice();
         }
 
         public bool Connect(string pDevicePath)
@@ -312,17 +308,17 @@ namespace JS_Visual_Programmer
             
             uint Fileindex = (uint)FileIndex;
             
-            if (Fileindex < 6)
+            if (Fileindex < (uint)TYPE_DOWNLOADE_FILE_INDEX.FLASH_FILE_TOTAL)
             {
                 // Addresses for files 1..5 are set only when the table file is loaded. File 0
                 // keeps the default address 0.
                 if (Fileindex == (uint)TYPE_DOWNLOADE_FILE_INDEX.FLASH_FILE_TABLE)
                 {       
-                    filedata[1].Addr = 0x2000;
-                    filedata[2].Addr = 0x3000;
-                    filedata[3].Addr = 0x5000;
-                    filedata[4].Addr = 0x6000;
-                    filedata[5].Addr = 0x7000;
+                    filedata[(int)TYPE_DOWNLOADE_FILE_INDEX.FLASH_FILE_TABLE].Addr = 0x2000;
+                    filedata[(int)TYPE_DOWNLOADE_FILE_INDEX.FLASH_FILE_NVR].Addr = 0x3000;
+                    filedata[(int)TYPE_DOWNLOADE_FILE_INDEX.FLASH_FILE_DRIVER].Addr = 0x5000;
+                    filedata[(int)TYPE_DOWNLOADE_FILE_INDEX.FLASH_FILE_SHORT].Addr = 0x6000;
+                    filedata[(int)TYPE_DOWNLOADE_FILE_INDEX.FLASH_FILE_CODE].Addr = 0x7000;
                 }
                 
                 filedata[(int)Fileindex].DataLen = Len + 8;
@@ -338,7 +334,7 @@ namespace JS_Visual_Programmer
 
                 // For file 0, a nonzero word at header offset 32 (source offset 24) erases one
                 // extra sector. This read requires the source file to be at least 28 bytes long.
-                if (Fileindex == 0 &&
+                if (Fileindex == (uint)TYPE_DOWNLOADE_FILE_INDEX.FLASH_FILE_CMD &&
                     (filedata[(int)Fileindex].Data[32] |
                      (filedata[(int)Fileindex].Data[33] << 8) |
                      (filedata[(int)Fileindex].Data[34] << 16) |
@@ -350,7 +346,7 @@ namespace JS_Visual_Programmer
                 index.Enqueue(Fileindex);
                 sys_param.download_file_num++;
             }
-            else if (Fileindex < 8)
+            else if (Fileindex < (uint)TYPE_DOWNLOADE_FILE_INDEX.BOOT_FILE_TOTAL)
             {
                 // Both boot images (indices 6 and 7) are written at 0x1000.
                 filedata[(int)Fileindex].Addr = 0x1000;
@@ -444,11 +440,12 @@ namespace JS_Visual_Programmer
         }
 
         /// <summary>
-        /// Uses the stored image at index 9. GetFile must have been called for that index first.
+        /// Uses the stored image at DAP_FILE_DRIVER. GetFile must have been called for that index
+        /// first.
         /// </summary>
         public bool DownloadDriver()
         {
-            int index = 9;
+            int index = (int)TYPE_DOWNLOADE_FILE_INDEX.DAP_FILE_DRIVER;
                         
             if (DAP_DownloadDriver(filedata[index].DataLen, 0x20000000, filedata[index].Data) == false)
             {
@@ -613,10 +610,10 @@ namespace JS_Visual_Programmer
             uint val = 0;
             byte[] writebuf = new byte[12];
 
-            // The word count and the expected CRC both come from the stored image at index 10, not
-            // from the file just written. DAP_DownloadFile fills a last partial word with zero
-            // bytes, and the target's CRC covers them too.
-            int tCnt = (filedata[10].DataLen + 3) / 4;
+            // The word count and the expected CRC both come from the stored image at
+            // DAP_FILE_CODE, not from the file just written. DAP_DownloadFile fills a last partial
+            // word with zero bytes, and the target's CRC covers them too.
+            int tCnt = (filedata[(int)TYPE_DOWNLOADE_FILE_INDEX.DAP_FILE_CODE].DataLen + 3) / 4;
 
             writebuf[4] = (byte)(tCnt & 0xff);
             writebuf[5] = (byte)(tCnt >> 8 & 0xff);
@@ -655,7 +652,7 @@ namespace JS_Visual_Programmer
             }
 
             byte[] programmed = new byte[tCnt * 4];
-            Array.Copy(filedata[10].Data, programmed, filedata[10].DataLen);
+            Array.Copy(filedata[(int)TYPE_DOWNLOADE_FILE_INDEX.DAP_FILE_CODE].Data, programmed, filedata[(int)TYPE_DOWNLOADE_FILE_INDEX.DAP_FILE_CODE].DataLen);
             if (val != Common.Common.CRC32(programmed, programmed.Length))
             {
                 return false;
@@ -748,8 +745,8 @@ namespace JS_Visual_Programmer
                 return false;
             }
             // The local CRC also covers the 8-byte header, as the target sees it in flash.
-            UInt32 RemoteCrc = Common.Common.CRC32(filedata[(int)sys_param.cur_file_index].Data, filedata[(int)sys_param.cur_file_index].DataLen);
-            if (val != RemoteCrc)
+            UInt32 LocalCrc = Common.Common.CRC32(filedata[(int)sys_param.cur_file_index].Data, filedata[(int)sys_param.cur_file_index].DataLen);
+            if (val != LocalCrc)
             {
                 error = (uint)HANDLE_ERROR.VERIFY_ERROR;
                 return false;
@@ -771,7 +768,7 @@ namespace JS_Visual_Programmer
 
             if (index.Count == 0)
             {
-                if (sys_param.cur_file_index == 7)
+                if (sys_param.cur_file_index == (uint)TYPE_DOWNLOADE_FILE_INDEX.BOOT_FILE_DRIVER)
                 {
                     flashFileType = 0x03; //boot
                     if(cmsisdap_device.FlashUpdate(flashFileType) ==false)
@@ -794,7 +791,7 @@ namespace JS_Visual_Programmer
                 }
                 else
                 {
-                    if (sys_param.cur_file_index == 0)
+                    if (sys_param.cur_file_index == (uint)TYPE_DOWNLOADE_FILE_INDEX.FLASH_FILE_CMD)
                     {
                         flashFileType = 0x01; //cmd
                     }
@@ -949,11 +946,11 @@ namespace JS_Visual_Programmer
                 // The queue is peeked, not dequeued, so the CHIP_ERASE step still takes this same
                 // file.
                 sys_param.cur_file_index = (uint)index.Peek();
-                if (sys_param.cur_file_index < 6)
+                if (sys_param.cur_file_index < (uint)TYPE_DOWNLOADE_FILE_INDEX.FLASH_FILE_TOTAL)
                 {
                     InfoBuf = "Offline Download Idle\r\n";
                 }
-                else if (sys_param.cur_file_index < 8)
+                else if (sys_param.cur_file_index < (uint)TYPE_DOWNLOADE_FILE_INDEX.BOOT_FILE_TOTAL)
                 {
                     InfoBuf = "Boot Download Idle\r\n";
                 }
@@ -972,11 +969,11 @@ namespace JS_Visual_Programmer
 
             if (sys_param.work_status == TYPE_DOWNLOADE_WORK_STATUS.DL_WORK_STATUS_EFLASH_CHIP_ERASE)
             {
-                if (sys_param.cur_file_index < 6)
+                if (sys_param.cur_file_index < (uint)TYPE_DOWNLOADE_FILE_INDEX.FLASH_FILE_TOTAL)
                 {
                     switch (sys_param.cur_file_index)
                     {
-                        case 0:
+                        case (uint)TYPE_DOWNLOADE_FILE_INDEX.FLASH_FILE_CMD:
                             {
                                 ProcessInfo = 30;
                                 InfoBuf = "Cmd Download Start...\r\n";
@@ -1006,7 +1003,7 @@ namespace JS_Visual_Programmer
                                 InfoBuf = "Short Download Start...\r\n";
                                 break;
                             }
-                        case 5:
+                        case (uint)TYPE_DOWNLOADE_FILE_INDEX.FLASH_FILE_CODE:
                             {
                                 ProcessInfo = 70;
                                 InfoBuf = "Code Download Start...\r\n";
@@ -1019,7 +1016,7 @@ namespace JS_Visual_Programmer
                             }
                     }
                 }
-                else if (sys_param.cur_file_index < 8)
+                else if (sys_param.cur_file_index < (uint)TYPE_DOWNLOADE_FILE_INDEX.BOOT_FILE_TOTAL)
                 {
                     ProcessInfo = 30;
                     InfoBuf = "Boot Download Start...\r\n";
@@ -1033,11 +1030,11 @@ namespace JS_Visual_Programmer
 
             if (sys_param.work_status == TYPE_DOWNLOADE_WORK_STATUS.DL_WORK_STATUS_EFLASH_VERIFY)
             {
-                if (sys_param.cur_file_index < 6)
+                if (sys_param.cur_file_index < (uint)TYPE_DOWNLOADE_FILE_INDEX.FLASH_FILE_TOTAL)
                 {
                     switch (sys_param.cur_file_index)
                     {
-                        case 0:
+                        case (uint)TYPE_DOWNLOADE_FILE_INDEX.FLASH_FILE_CMD:
                             {
                                 ProcessInfo = 40;
                                 InfoBuf = "Cmd Download Succeed\r\n";
@@ -1067,7 +1064,7 @@ namespace JS_Visual_Programmer
                                 InfoBuf = "Short Download Succeed\r\n";
                                 break;
                             }
-                        case 5:
+                        case (uint)TYPE_DOWNLOADE_FILE_INDEX.FLASH_FILE_CODE:
                             {
                                 ProcessInfo = 80;
                                 InfoBuf = "Code Download Succeed\r\n";
@@ -1080,7 +1077,7 @@ namespace JS_Visual_Programmer
                             }
                     }
                 }
-                else if (sys_param.cur_file_index < 8)
+                else if (sys_param.cur_file_index < (uint)TYPE_DOWNLOADE_FILE_INDEX.BOOT_FILE_TOTAL)
                 {
                     ProcessInfo = 90;
                     InfoBuf = "Boot Download Succeed\r\n";
@@ -1164,7 +1161,7 @@ namespace JS_Visual_Programmer
         /// </summary>
         public void Download(object arg)
         {
-            string WorkInof = "start";
+            string WorkInfo = "start";
             bool func_result = false;
             sys_param.work_status = TYPE_DOWNLOADE_WORK_STATUS.DL_WORK_STATUS_IDLE;
             bool IsCheckChip = false;
@@ -1176,7 +1173,7 @@ namespace JS_Visual_Programmer
                 {
                     case TYPE_DOWNLOADE_WORK_STATUS.DL_WORK_STATUS_IDLE:
                         {
-                            WorkInof = "idle";
+                            WorkInfo = "idle";
                             sys_param.cur_work_status_index = 0;
                             func_result = true;
                             break;
@@ -1184,14 +1181,14 @@ namespace JS_Visual_Programmer
 
                     case TYPE_DOWNLOADE_WORK_STATUS.DL_WORK_STATUS_INIT:
                         {
-                            WorkInof = "init...";
+                            WorkInfo = "init...";
                             uint ID = 0;
                             uint version = 0;
 
                             func_result = Init(ref ID, ref version);
                             if (func_result == true)
                             {
-                                WorkInof = "id = 0x" + ID.ToString("X8");
+                                WorkInfo = "id = 0x" + ID.ToString("X8");
 
                                 // The version word is shown as four characters, lowest byte first.
                                 // All-ones and zero both count as having no version, so the boot
@@ -1200,19 +1197,19 @@ namespace JS_Visual_Programmer
                                 {
                                     if (version != 0)
                                     {
-                                        WorkInof = WorkInof + ",version = " + System.Convert.ToChar(version & 0xffU).ToString() + System.Convert.ToChar((version >> 8) & 0xffU).ToString()
+                                        WorkInfo = WorkInfo + ",version = " + System.Convert.ToChar(version & 0xffU).ToString() + System.Convert.ToChar((version >> 8) & 0xffU).ToString()
                                                             + System.Convert.ToChar((version >> 16) & 0xffU).ToString() + System.Convert.ToChar((version >> 24) & 0xffU).ToString();
 
                                         // A run with no files queued only reports the version, so
                                         // the characters go to their own display.
                                         if (sys_param.download_file_num == 0)
                                         {
-                                            WorkInof = null;
-                                            WorkInof += System.Convert.ToChar(version & 0xffU).ToString();
-                                            WorkInof += System.Convert.ToChar((version >> 8) & 0xffU).ToString();
-                                            WorkInof += System.Convert.ToChar((version >> 16) & 0xffU).ToString();
-                                            WorkInof += System.Convert.ToChar((version >> 24) & 0xffU).ToString();
-                                            UIVersionPrint(WorkInof);
+                                            WorkInfo = null;
+                                            WorkInfo += System.Convert.ToChar(version & 0xffU).ToString();
+                                            WorkInfo += System.Convert.ToChar((version >> 8) & 0xffU).ToString();
+                                            WorkInfo += System.Convert.ToChar((version >> 16) & 0xffU).ToString();
+                                            WorkInfo += System.Convert.ToChar((version >> 24) & 0xffU).ToString();
+                                            UIVersionPrint(WorkInfo);
                                         }
                                         
                                         IsCheckChip = true;
@@ -1221,7 +1218,7 @@ namespace JS_Visual_Programmer
                                 else
                                 {
                                     IsCheckChip = false;
-                                    WorkInof += ",no version";
+                                    WorkInfo += ",no version";
                                 }
                             }
                             else
@@ -1232,7 +1229,7 @@ namespace JS_Visual_Programmer
                         }
                     case TYPE_DOWNLOADE_WORK_STATUS.DL_WORK_STATUS_BOOT_PERMISSION_GET:
                         {
-                            WorkInof = "Get boot permission...";
+                            WorkInfo = "Get boot permission...";
 
                             func_result = BootPermissionGet(IsCheckChip);
 
@@ -1240,20 +1237,20 @@ namespace JS_Visual_Programmer
                         }
                     case TYPE_DOWNLOADE_WORK_STATUS.DL_WORK_STATUS_CHECK_DEVICE_ONLINE:
                         {
-                            WorkInof = "online\r\n";
+                            WorkInfo = "online\r\n";
                             break;
                         }
 
                     case TYPE_DOWNLOADE_WORK_STATUS.DL_WORK_STATUS_EFLASH_DOWNLOAD_DRIVE:
                         {
-                            WorkInof = "download driver start...";
+                            WorkInfo = "download driver start...";
                             func_result = DownloadDriver();
 
                             break;
                         }
                     case TYPE_DOWNLOADE_WORK_STATUS.DL_WORK_STATUS_EFLASH_CHIP_ERASE:
                         {
-                            WorkInof = "chip erase start...";
+                            WorkInfo = "chip erase start...";
                             // The queue is emptied one file per erase step. With an empty queue
                             // the previous file index is kept.
                             if (index.Count != 0)
@@ -1267,7 +1264,7 @@ namespace JS_Visual_Programmer
 
                     case TYPE_DOWNLOADE_WORK_STATUS.DL_WORK_STATUS_EFLASH_SECTOR_ERASE:
                         {
-                            WorkInof = "sector erase start...";
+                            WorkInfo = "sector erase start...";
 
                             func_result = ChipErase();
 
@@ -1276,7 +1273,7 @@ namespace JS_Visual_Programmer
 
                     case TYPE_DOWNLOADE_WORK_STATUS.DL_WORK_STATUS_EFLASH_DOWNLOAD_BIN:
                         {
-                            WorkInof = "download eflash binfile start...";
+                            WorkInfo = "download eflash binfile start...";
 
                             func_result = DownloadFile(filedata[(int)sys_param.cur_file_index].Addr, 
                                                         filedata[(int)sys_param.cur_file_index].DataLen, 
@@ -1286,7 +1283,7 @@ namespace JS_Visual_Programmer
                         }
                     case TYPE_DOWNLOADE_WORK_STATUS.DL_WORK_STATUS_EFLASH_VERIFY:
                         {
-                            WorkInof = "eflash verify start...";
+                            WorkInfo = "eflash verify start...";
 
                             func_result = Verify();
 
@@ -1294,7 +1291,7 @@ namespace JS_Visual_Programmer
                         }
                     case TYPE_DOWNLOADE_WORK_STATUS.DL_WORK_STATUS_UPDATE:
                         {
-                            WorkInof = "chip flash update successful";
+                            WorkInfo = "chip flash update successful";
 
                             func_result = UpdateSuccessful();
 
@@ -1302,7 +1299,7 @@ namespace JS_Visual_Programmer
                         }
                     case TYPE_DOWNLOADE_WORK_STATUS.DL_WORK_STATUS_SUCCESS:
                         {
-                            WorkInof = "download success";
+                            WorkInfo = "download success";
 
                             UIButtonDownload(false);
 
@@ -1310,7 +1307,7 @@ namespace JS_Visual_Programmer
                         }
                     case TYPE_DOWNLOADE_WORK_STATUS.DL_WORK_STATUS_FAILED:
                         {
-                            WorkInof = "download fail";
+                            WorkInfo = "download fail";
                             func_result = false;
                             threadStatusChecker.SetToutStatus();
                             UICoursePrint(0);
@@ -1321,7 +1318,7 @@ namespace JS_Visual_Programmer
                         }
                     case TYPE_DOWNLOADE_WORK_STATUS.DL_WORK_STATUS_EXIT:
                         {
-                            WorkInof = "download exit";
+                            WorkInfo = "download exit";
                             // 0xff marks that no file is current. Index 0xff is outside filedata,
                             // so the file steps must not run again before IDLE reloads the index.
                             sys_param.cur_file_index = 0xff;
@@ -1332,7 +1329,7 @@ namespace JS_Visual_Programmer
                         }
                 }
 
-                WorkStatusPrint(func_result, WorkInof);
+                WorkStatusPrint(func_result, WorkInfo);
                 
                 // The status is printed before the loop ends, so the final FAILED or EXIT message
                 // is shown first.
