@@ -55,8 +55,7 @@ namespace JS_Visual_Programmer
 
         /// <summary>
         /// Several names share a value (0x1001 and 0x0007 appear twice), so a value cannot be
-        /// mapped back to one name. CHIP_ID_TYPE_MAX follows the last value and is 0x0009. The code
-        /// compares the current chip ID against literals, not against these members.
+        /// mapped back to one name. CHIP_ID_TYPE_MAX follows the last value and is 0x0009.
         /// </summary>
         public enum TYPE_ENUM_CHIP_ID
         {
@@ -1488,7 +1487,7 @@ namespace JS_Visual_Programmer
                 // Chip IDs 0x1001 and 0x2000 skip the header chip-ID match. Every other ID must
                 // equal header bytes 12 and 13 read big-endian (00 07 gives 0x0007); otherwise the
                 // checksum label is reset and the file is rejected.
-                if ((GetCurChipID() != 0x1001) && (GetCurChipID() != 0x2000))
+                if ((GetCurChipID() != (uint)TYPE_ENUM_CHIP_ID.CHIP_ID_TS32FX) && (GetCurChipID() != (uint)TYPE_ENUM_CHIP_ID.CHIP_ID_JS32L010))
                 {
                     uint bin_chip_id = 0;
                     bin_chip_id = (uint)(headbuf[12] << 8 | headbuf[13]);
@@ -1524,7 +1523,7 @@ namespace JS_Visual_Programmer
                 // For chip ID 0x1001 the last 32 bytes of NVR plus code are left out of the
                 // checksum. GetCode repeats this rule for the label, so the two must change
                 // together.
-                if (0x1001 == GetCurChipID())                 //TS32F
+                if ((uint)TYPE_ENUM_CHIP_ID.CHIP_ID_TS32FX == GetCurChipID())                 //TS32F
                 {
                     CalculateCrc32 = CRC32(databuf, 0, (uint)(databuf.Length - 32));
                 }
@@ -1538,7 +1537,7 @@ namespace JS_Visual_Programmer
             }
             else
             {
-                if (0x1001 == GetCurChipID())                 //TS32F
+                if ((uint)TYPE_ENUM_CHIP_ID.CHIP_ID_TS32FX == GetCurChipID())                 //TS32F
                 {
                     CalculateCrc32 = CRC32(databuf, 0, (uint)(databuf.Length - 32));
                 }
@@ -2416,7 +2415,7 @@ namespace JS_Visual_Programmer
                 Crc32 = CRC32(DataBuf, 0, (uint)Len);
 
                 //非定制升级
-                if (0x1001 == GetCurChipID())//TS32F 
+                if ((uint)TYPE_ENUM_CHIP_ID.CHIP_ID_TS32FX == GetCurChipID())//TS32F 
                 {
                     // The same 32-byte exclusion for chip ID 0x1001 as in BinFileCheck, so the
                     // label does not change between check and download.
@@ -2666,7 +2665,7 @@ namespace JS_Visual_Programmer
             // it was, which is null before the first match. The C51 branches have no case 2.
             if (TYPE_ENUM_CHIP_CORE.CHIP_CORE_CORTEX_M0 == this.GetCurChipCore())
             {
-                if (0x1001 == GetCurChipID())
+                if ((uint)TYPE_ENUM_CHIP_ID.CHIP_ID_TS32FX == GetCurChipID())
                 {
                     switch (cnt)
                     {
@@ -2738,7 +2737,7 @@ namespace JS_Visual_Programmer
             }
             if (TYPE_ENUM_CHIP_CORE.CHIP_CORE_CORTEX_M0 == this.GetCurChipCore())
             {
-                if (0xC0C0 == GetCurChipID())
+                if ((uint)TYPE_ENUM_CHIP_ID.CHIP_ID_JS32L011 == GetCurChipID())
                 {
                     switch (cnt)
                     {
@@ -2821,7 +2820,7 @@ namespace JS_Visual_Programmer
 
             if (TYPE_ENUM_CHIP_CORE.CHIP_CORE_CORTEX_M0 == this.GetCurChipCore())
             {
-                if ((GetCurChipID() == 0x2000) || (GetCurChipID() == 0x0004) || (GetCurChipID() == 0x0007) || (GetCurChipID() == 0x0005) || (GetCurChipID() == 0x0007))
+                if ((GetCurChipID() == (uint)TYPE_ENUM_CHIP_ID.CHIP_ID_JS32L010) || (GetCurChipID() == (uint)TYPE_ENUM_CHIP_ID.CHIP_ID_JS32T030) || (GetCurChipID() == (uint)TYPE_ENUM_CHIP_ID.CHIP_ID_JS32T031) || (GetCurChipID() == (uint)TYPE_ENUM_CHIP_ID.CHIP_ID_JS32T030_1) || (GetCurChipID() == (uint)TYPE_ENUM_CHIP_ID.CHIP_ID_JS32T0C0))
                 {
                     switch (cnt)
                     {
@@ -2958,7 +2957,7 @@ namespace JS_Visual_Programmer
 
             if (TYPE_ENUM_CHIP_CORE.CHIP_CORE_C51 == this.GetCurChipCore())
             {
-                if (0x6 == this.GetCurChipID())
+                if ((uint)TYPE_ENUM_CHIP_ID.CHIP_ID_JS8L810 == this.GetCurChipID())
                 {
                     switch (cnt)
                     {
@@ -3546,7 +3545,7 @@ namespace JS_Visual_Programmer
                 }
                 return;
             }
-            if (0xC0C0 == MainForm.emain.GetCurChipID())
+            if ((uint)TYPE_ENUM_CHIP_ID.CHIP_ID_JS32L011 == MainForm.emain.GetCurChipID())
             {
                 OptionForm oform = new OptionForm(comboBox_load_bin_file.Text, Langue_English);
                 oform.StartPosition = FormStartPosition.CenterScreen;
@@ -4077,7 +4076,7 @@ namespace JS_Visual_Programmer
         {
             // For chip IDs other than 0x1001 and 0x2000 the shown checksum is cleared on every
             // toggle.
-            if ((GetCurChipID() != 0x1001) && (GetCurChipID() != 0x2000))
+            if ((GetCurChipID() != (uint)TYPE_ENUM_CHIP_ID.CHIP_ID_TS32FX) && (GetCurChipID() != (uint)TYPE_ENUM_CHIP_ID.CHIP_ID_JS32L010))
             {
                 this.label_check_sel.Text = "XXXXXXXX";
             }

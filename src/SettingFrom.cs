@@ -182,7 +182,7 @@ namespace JS_Visual_Programmer
                 update_cfg.File_WriteInteger(IniCommon.config_node[7], IniCommon.ui_setting_config_machine_table[3], Convert.ToUInt32(radioButton_BarcodeScanner.Checked), config_path);
             }
 
-            if (0xc0c0 == emain.GetCurChipID())
+            if ((uint)TYPE_ENUM_CHIP_ID.CHIP_ID_JS32L011 == emain.GetCurChipID())
             {
                 if (Langue_English_pri)
                 {
@@ -215,7 +215,7 @@ namespace JS_Visual_Programmer
             else
             {
                 comboBox_SuperDownload.SelectedIndex =  0;
-                if (0xc0c0 == emain.GetCurChipID())
+                if ((uint)TYPE_ENUM_CHIP_ID.CHIP_ID_JS32L011 == emain.GetCurChipID())
                 {
                     radioButton_ChipVerification.Enabled  = false;
                 }
@@ -481,7 +481,7 @@ namespace JS_Visual_Programmer
                 }
             }
             //FIREFLY的NVR代表MAIN，强制为MAIN
-            if (0x1001 == emain.GetCurChipID())
+            if ((uint)TYPE_ENUM_CHIP_ID.CHIP_ID_TS32FX == emain.GetCurChipID())
             {
                 radioButton_NVR.Checked = false;
                 radioButton_NVR.Enabled = false;
@@ -489,14 +489,14 @@ namespace JS_Visual_Programmer
                 update_cfg.File_WriteInteger(IniCommon.config_node[14], IniCommon.ui_setting_config_rolling_code_table[6], (uint)1, config_path);
             }
             //保密机型
-            if (0xc0c0 == emain.GetCurChipID())
+            if ((uint)TYPE_ENUM_CHIP_ID.CHIP_ID_JS32L011 == emain.GetCurChipID())
             {
                 tabPage_rolling_code.Enabled = false;
                 radioButton_ChipVerification.Enabled = false;
                 radioButton_BarcodeScanner.Enabled = false;
             }
             //仿真器
-            if (0x2000 == emain.GetCurChipID())
+            if ((uint)TYPE_ENUM_CHIP_ID.CHIP_ID_JS32L010 == emain.GetCurChipID())
             {
                 radioButton_ChipVerification.Enabled = false;
                 radioButton_BarcodeScanner.Enabled = false;
@@ -1011,13 +1011,13 @@ namespace JS_Visual_Programmer
             radioButton_ChipErase.Enabled = true;
             radioButton_ChipVerification.Enabled = true;
 
-            if (0x1001 == emain.GetCurChipID() || 0x2000 == emain.GetCurChipID())
+            if ((uint)TYPE_ENUM_CHIP_ID.CHIP_ID_TS32FX == emain.GetCurChipID() || (uint)TYPE_ENUM_CHIP_ID.CHIP_ID_JS32L010 == emain.GetCurChipID())
             {
 
                 radioButton_SingleUpgrade.Enabled = true;
             }
 
-            if (0xc0c0 == emain.GetCurChipID())
+            if ((uint)TYPE_ENUM_CHIP_ID.CHIP_ID_JS32L011 == emain.GetCurChipID())
             {
                 radioButton_ChipVerification.Enabled = false;
                 radioButton_BarcodeScanner.Enabled = false;
@@ -1260,7 +1260,7 @@ namespace JS_Visual_Programmer
                 textBox_sum_value.Enabled = true;
                 radioButton_little_endian.Enabled = true;
                 radioButton_big_endian.Enabled = true;
-                if (0x1001 == emain.GetCurChipID() || 0x2000 == emain.GetCurChipID() || 0x6 == emain.GetCurChipID())
+                if ((uint)TYPE_ENUM_CHIP_ID.CHIP_ID_TS32FX == emain.GetCurChipID() || (uint)TYPE_ENUM_CHIP_ID.CHIP_ID_JS32L010 == emain.GetCurChipID() || (uint)TYPE_ENUM_CHIP_ID.CHIP_ID_JS8L810 == emain.GetCurChipID())
                 {
                     radioButton_NVR.Checked = false;
                     radioButton_NVR.Enabled = false;
