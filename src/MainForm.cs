@@ -162,7 +162,7 @@ namespace JS_Visual_Programmer
     public System.Windows.Forms.ComboBox comboBox_chip_core_sel;
     private System.Windows.Forms.ComboBox comboBox_load_nvr_file;
     private System.Windows.Forms.Button button_load_nvr_file;
-    private System.Windows.Forms.CheckBox checkBox1;
+    private System.Windows.Forms.CheckBox checkBox_compatible_mode;
 
     private BurnInterface ProcessDownload = null;
     private Thread DownloadThread = null;
@@ -225,11 +225,11 @@ namespace JS_Visual_Programmer
     /// <summary>
     /// true when idle. buttonSend_Click uses it to choose between start and cancel.
     /// </summary>
-    private bool dowload_idle_status = false;
+    private bool download_idle_status = false;
     /// <summary>
-    /// Set by the upgrade button and cleared by start_dawnload when it packs the upgrade image.
+    /// Set by the upgrade button and cleared by start_download when it packs the upgrade image.
     /// </summary>
-    private bool BootUpgradeStatu = false;
+    private bool BootUpgradeStatus = false;
 
         protected override void Dispose(bool disposing)
         {
@@ -248,7 +248,7 @@ namespace JS_Visual_Programmer
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(MainForm));
             this.groupBox1 = new System.Windows.Forms.GroupBox();
-            this.checkBox1 = new System.Windows.Forms.CheckBox();
+            this.checkBox_compatible_mode = new System.Windows.Forms.CheckBox();
             this.comboBox_load_nvr_file = new System.Windows.Forms.ComboBox();
             this.button_load_nvr_file = new System.Windows.Forms.Button();
             this.comboBox_chip_core_sel = new System.Windows.Forms.ComboBox();
@@ -300,7 +300,7 @@ namespace JS_Visual_Programmer
             // 
             // groupBox1
             // 
-            this.groupBox1.Controls.Add(this.checkBox1);
+            this.groupBox1.Controls.Add(this.checkBox_compatible_mode);
             this.groupBox1.Controls.Add(this.comboBox_load_nvr_file);
             this.groupBox1.Controls.Add(this.button_load_nvr_file);
             this.groupBox1.Controls.Add(this.comboBox_chip_core_sel);
@@ -324,16 +324,16 @@ namespace JS_Visual_Programmer
             this.groupBox1.TabStop = false;
             this.groupBox1.Enter += new System.EventHandler(this.GroupBox1_Enter);
             // 
-            // checkBox1
+            // checkBox_compatible_mode
             // 
-            this.checkBox1.AutoSize = true;
-            this.checkBox1.Location = new System.Drawing.Point(221, 54);
-            this.checkBox1.Name = "checkBox1";
-            this.checkBox1.Size = new System.Drawing.Size(108, 16);
-            this.checkBox1.TabIndex = 40;
-            this.checkBox1.Text = "兼容旧烧录文件";
-            this.checkBox1.UseVisualStyleBackColor = true;
-            this.checkBox1.CheckedChanged += new System.EventHandler(this.checkBox1_CheckedChanged);
+            this.checkBox_compatible_mode.AutoSize = true;
+            this.checkBox_compatible_mode.Location = new System.Drawing.Point(221, 54);
+            this.checkBox_compatible_mode.Name = "checkBox_compatible_mode";
+            this.checkBox_compatible_mode.Size = new System.Drawing.Size(108, 16);
+            this.checkBox_compatible_mode.TabIndex = 40;
+            this.checkBox_compatible_mode.Text = "兼容旧烧录文件";
+            this.checkBox_compatible_mode.UseVisualStyleBackColor = true;
+            this.checkBox_compatible_mode.CheckedChanged += new System.EventHandler(this.checkBox_compatible_mode_CheckedChanged);
             // 
             // comboBox_load_nvr_file
             // 
@@ -344,7 +344,7 @@ namespace JS_Visual_Programmer
             this.comboBox_load_nvr_file.Name = "comboBox_load_nvr_file";
             this.comboBox_load_nvr_file.Size = new System.Drawing.Size(446, 20);
             this.comboBox_load_nvr_file.TabIndex = 39;
-            this.comboBox_load_nvr_file.SelectedIndexChanged += new System.EventHandler(this.comboBox1_SelectedIndexChanged);
+            this.comboBox_load_nvr_file.SelectedIndexChanged += new System.EventHandler(this.comboBox_load_nvr_file_SelectedIndexChanged);
             // 
             // button_load_nvr_file
             // 
@@ -354,7 +354,7 @@ namespace JS_Visual_Programmer
             this.button_load_nvr_file.TabIndex = 38;
             this.button_load_nvr_file.Text = "加载NVR";
             this.button_load_nvr_file.UseVisualStyleBackColor = true;
-            this.button_load_nvr_file.Click += new System.EventHandler(this.button1_Click);
+            this.button_load_nvr_file.Click += new System.EventHandler(this.button_load_nvr_file_Click);
             // 
             // comboBox_chip_core_sel
             // 
@@ -374,7 +374,7 @@ namespace JS_Visual_Programmer
             this.label_chip_core.Size = new System.Drawing.Size(41, 12);
             this.label_chip_core.TabIndex = 35;
             this.label_chip_core.Text = "内核：";
-            this.label_chip_core.Click += new System.EventHandler(this.Label5_Click);
+            this.label_chip_core.Click += new System.EventHandler(this.label_chip_core_Click);
             // 
             // label_DownloadCnt
             // 
@@ -1009,7 +1009,7 @@ namespace JS_Visual_Programmer
             {
                 if (IsDownload)
                 {
-                    dowload_idle_status = false;
+                    download_idle_status = false;
                     if (Langue_English)
                     {
                         buttonSend.Text = "Cancel";
@@ -1022,7 +1022,7 @@ namespace JS_Visual_Programmer
                 }
                 else
                 {
-                    dowload_idle_status = true;
+                    download_idle_status = true;
                     if (Langue_English)
                     {
                         buttonSend.Text = "Download";
@@ -1142,7 +1142,7 @@ namespace JS_Visual_Programmer
         /// <summary>
         /// 启动下载
         /// </summary> 
-        public bool start_dawnload()
+        public bool start_download()
     	{
             // Packs all files for the current job, then starts ProcessDownload.Download on a new
             // thread. The upgrade flag is cleared when used, so the next run is a normal download.
@@ -1150,9 +1150,9 @@ namespace JS_Visual_Programmer
             // without starting the thread.
             try
             {
-                if (BootUpgradeStatu == true)
+                if (BootUpgradeStatus == true)
                 {
-                    BootUpgradeStatu = false;
+                    BootUpgradeStatus = false;
                     if (!GetDownloadFile(TYPE_DOWNLOADE.BOOT))
                     {
                         return false;
@@ -1202,7 +1202,7 @@ namespace JS_Visual_Programmer
         /// <summary>
         /// 中断下载
         /// </summary> 
-        public void cancel_dawnload()
+        public void cancel_download()
     	{
             // Returns without waiting for the download thread to end.
             ProcessDownload.threadStatusChecker.SetToutStatus();
@@ -1255,9 +1255,9 @@ namespace JS_Visual_Programmer
             button_SaveText.Enabled = false;
             button_ClearText.Enabled = false;
            // The download button stays enabled during a normal run so it can act as Cancel. Only a
-           // firmware upgrade disables it, which is why the upgrade click sets BootUpgradeStatu
+           // firmware upgrade disables it, which is why the upgrade click sets BootUpgradeStatus
            // before calling this.
-           if (BootUpgradeStatu == true)
+           if (BootUpgradeStatus == true)
             {
                 buttonSend.Enabled = false;
             }
@@ -1308,7 +1308,7 @@ namespace JS_Visual_Programmer
             // In normal mode the image must be longer than 32 bytes. Raw byte 11 (tested before
             // any XOR) equal to 0x65 selects the 16-byte header, and any other value selects the
             // 128-byte header, which then needs a file longer than 144 bytes.
-            if (false == checkBox1.Checked)
+            if (false == checkBox_compatible_mode.Checked)
             {
                 if (binfile.Length <= 16 + bin_header_len)
                     return false;
@@ -1332,7 +1332,7 @@ namespace JS_Visual_Programmer
 
             headbuf = new byte[bin_header_len];
 
-            if (false == checkBox1.Checked)
+            if (false == checkBox_compatible_mode.Checked)
             {
                 Array.Copy(binfile, 0, headbuf, 0, headbuf.Length);
 
@@ -1415,7 +1415,7 @@ namespace JS_Visual_Programmer
             databuf = new byte[binfile.Length - bin_header_len];
             Array.Copy(binfile, bin_header_len, databuf, 0, databuf.Length);
 
-            if (false == checkBox1.Checked)
+            if (false == checkBox_compatible_mode.Checked)
             {
                 // The header fields read below (name, version, chip ID, NVR length) only make
                 // sense after this XOR with 0x9A.
@@ -1482,7 +1482,7 @@ namespace JS_Visual_Programmer
 
 
 
-            if (false == checkBox1.Checked)
+            if (false == checkBox_compatible_mode.Checked)
             {
                 // Chip IDs 0x1001 and 0x2000 skip the header chip-ID match. Every other ID must
                 // equal header bytes 12 and 13 read big-endian (00 07 gives 0x0007); otherwise the
@@ -1785,7 +1785,7 @@ namespace JS_Visual_Programmer
 
 
                 // Starts idle so the first download click starts a run.
-                dowload_idle_status = true;
+                download_idle_status = true;
                 buttonSend.Text = "Download";
             }
             else
@@ -1814,7 +1814,7 @@ namespace JS_Visual_Programmer
 
                 }
 
-                dowload_idle_status = true;
+                download_idle_status = true;
                 buttonSend.Text = "下载";
             }
         }
@@ -2167,7 +2167,7 @@ namespace JS_Visual_Programmer
             }
             // Compatibility mode only: byte 164 is set to 1, and the CRC16 from BinFileCheck goes
             // to bytes 165 and 166 with the high byte first. Every other field is low byte first.
-            if (true == checkBox1.Checked)
+            if (true == checkBox_compatible_mode.Checked)
             {
                 DownCmdFileBuf[164] = 1;//改变填写入参的方式
                 DownCmdFileBuf[165] = (byte)((crc16_bit_dl >> 8) & 0xFF);
@@ -2278,7 +2278,7 @@ namespace JS_Visual_Programmer
             byte[] binfile;
             int j;
 
-            if (false == checkBox1.Checked)
+            if (false == checkBox_compatible_mode.Checked)
             {
                 binfile = File.ReadAllBytes(configbinpath);
                 Array.Copy(binfile, bin_header_len, NvrDataBuf, 0, NvrDataBuf.Length);
@@ -2389,7 +2389,7 @@ namespace JS_Visual_Programmer
             config_ini_file.File_ReadString(IniCommon.config_node[4], IniCommon.ui_config_table[0], config_path);
             int Len;
             uint Crc32=0;
-            uint nvr_crc32 = 0;
+            uint CalculateCrc32 = 0;
             // Normal mode sends only the code after header and NVR, and recomputes the label over
             // NVR plus code the same way BinFileCheck does. Compatibility mode sends the whole
             // file and shows its CRC16. Example: 128-byte header, 1536-byte NVR and a 10000-byte
@@ -2402,45 +2402,45 @@ namespace JS_Visual_Programmer
             }
 
             byte[] databuf = File.ReadAllBytes(bin_file_path);
-            byte[] DataBuf;
+            byte[] CodeDataBuf;
 
-            if (false == checkBox1.Checked)
+            if (false == checkBox_compatible_mode.Checked)
             {
                 // A file no longer than header plus NVR gives a negative length, and the
-                // allocation below throws. start_dawnload reports that as a file error.
+                // allocation below throws. start_download reports that as a file error.
                 Len = databuf.Length-(bin_file_nvr_len+bin_header_len);
-                DataBuf = new byte[Len];
-                Array.Copy(databuf, bin_file_nvr_len + bin_header_len, DataBuf, 0, Len);
+                CodeDataBuf = new byte[Len];
+                Array.Copy(databuf, bin_file_nvr_len + bin_header_len, CodeDataBuf, 0, Len);
                 //计算Code的crc32
-                Crc32 = CRC32(DataBuf, 0, (uint)Len);
+                Crc32 = CRC32(CodeDataBuf, 0, (uint)Len);
 
                 //非定制升级
                 if ((uint)TYPE_ENUM_CHIP_ID.CHIP_ID_TS32FX == GetCurChipID())//TS32F 
                 {
                     // The same 32-byte exclusion for chip ID 0x1001 as in BinFileCheck, so the
                     // label does not change between check and download.
-                    nvr_crc32 = CRC32(databuf, (uint)bin_header_len, (uint)(databuf.Length - bin_header_len - 32));
+                    CalculateCrc32 = CRC32(databuf, (uint)bin_header_len, (uint)(databuf.Length - bin_header_len - 32));
                 }
                 else
                 {
-                    nvr_crc32 = CRC32(databuf, (uint)bin_header_len, (uint)(databuf.Length - bin_header_len));
+                    CalculateCrc32 = CRC32(databuf, (uint)bin_header_len, (uint)(databuf.Length - bin_header_len));
 
                 }
 
  
-                this.label_check_sel.Text = nvr_crc32.ToString("X8");
+                this.label_check_sel.Text = CalculateCrc32.ToString("X8");
                 this.label_check_sel.ForeColor = Color.FromArgb(227, 23, 13);
 
             }
             else
             {
                 Len = databuf.Length;
-                DataBuf = new byte[Len];
+                CodeDataBuf = new byte[Len];
                 // In compatibility mode bin_header_len is 0, so this copies the whole file.
-                Array.Copy(databuf, bin_header_len, DataBuf, 0, Len);
-                Crc32 = CRC32(DataBuf, 0, (uint)Len);
+                Array.Copy(databuf, bin_header_len, CodeDataBuf, 0, Len);
+                Crc32 = CRC32(CodeDataBuf, 0, (uint)Len);
                 // The same CRC16 span as BinFileCheck: all but the last 8 bytes.
-                uint  crc16_dl = (uint)CRC16(DataBuf, 0, (uint)(databuf.Length - 8));
+                uint  crc16_dl = (uint)CRC16(CodeDataBuf, 0, (uint)(databuf.Length - 8));
 
                 this.label_check_sel.Text = crc16_dl.ToString("X4");
                 this.label_check_sel.ForeColor = Color.FromArgb(227, 23, 13);
@@ -2450,14 +2450,14 @@ namespace JS_Visual_Programmer
 
             if (Type == TYPE_DOWNLOADE.DAP)
             {
-                if (false == ProcessDownload.GetFile(TYPE_DOWNLOADE_FILE_INDEX.DAP_FILE_CODE, Crc32, DataBuf))
+                if (false == ProcessDownload.GetFile(TYPE_DOWNLOADE_FILE_INDEX.DAP_FILE_CODE, Crc32, CodeDataBuf))
                 {
                     return false;
                 }
             }
             else
             {
-                if (false == ProcessDownload.GetFile(TYPE_DOWNLOADE_FILE_INDEX.FLASH_FILE_CODE, Crc32, DataBuf))
+                if (false == ProcessDownload.GetFile(TYPE_DOWNLOADE_FILE_INDEX.FLASH_FILE_CODE, Crc32, CodeDataBuf))
                 {
                     return false;
                 }
@@ -3184,18 +3184,18 @@ namespace JS_Visual_Programmer
              //查询当前设置为DAP下载还是量产下载
             // A click during a run only cancels it: the work type and the checks below are for a
             // new run, and leave the running one alone.
-            if ((true == dowload_idle_status) && (comboBox_OfflineModeSelect.SelectedIndex == 0) && (Versions == true))//DAP下载
+            if ((true == download_idle_status) && (comboBox_OfflineModeSelect.SelectedIndex == 0) && (Versions == true))//DAP下载
             {
                 // The work type is set before the connection and file checks, so it changes even
                 // when the click goes no further.
                 ProcessDownload.GetDownloadeWorkStatus(TYPE_DOWNLOADE.DAP);
             }
-            else if (true == dowload_idle_status)                    //自定义下载
+            else if (true == download_idle_status)                    //自定义下载
             {
                 ProcessDownload.GetDownloadeWorkStatus(TYPE_DOWNLOADE.Custom);
             }
 
-            if ((true == dowload_idle_status) && (false == selectBurn.IsOpen))
+            if ((true == download_idle_status) && (false == selectBurn.IsOpen))
             {
                 if (Langue_English)
                 {
@@ -3208,10 +3208,10 @@ namespace JS_Visual_Programmer
                 return;
             }
 
-            BootUpgradeStatu = false;  //升级下载
+            BootUpgradeStatus = false;  //升级下载
 
             //Bin文件有效检测
-            if ((true == dowload_idle_status) && !BinFileCheck(comboBox_load_bin_file.Text))        //验证Bin文件是否有效
+            if ((true == download_idle_status) && !BinFileCheck(comboBox_load_bin_file.Text))        //验证Bin文件是否有效
             {
                 if (Langue_English)
                 {
@@ -3224,14 +3224,14 @@ namespace JS_Visual_Programmer
                 return;
             }
 
-            // dowload_idle_status true means idle, so the click starts a run; otherwise the same
+            // download_idle_status true means idle, so the click starts a run; otherwise the same
             // button cancels the running one. ButtonDownload(false) from the worker also sets it
             // back to true.
-            if (true == dowload_idle_status)
+            if (true == download_idle_status)
             {
                 ControlDisable();
                 skinProgressBar_course.Value = 0;
-                dowload_idle_status = false;
+                download_idle_status = false;
                 if (Langue_English)
                 {
                     buttonSend.Text = "Cancel";
@@ -3242,10 +3242,10 @@ namespace JS_Visual_Programmer
                 }
                 // On a packing failure the controls and caption are restored here, because the
                 // worker thread was never started.
-                if (false == start_dawnload())
+                if (false == start_download())
                 {
                     ControlEnable();
-                    dowload_idle_status = true;
+                    download_idle_status = true;
                     if (Langue_English)
                     {
                         buttonSend.Text = "Download";
@@ -3261,7 +3261,7 @@ namespace JS_Visual_Programmer
                 ControlEnable();
                 skinProgressBar_course.Value = 0;
             
-                dowload_idle_status = true;
+                download_idle_status = true;
                 if (Langue_English)
                 {
                     buttonSend.Text = "Download";
@@ -3271,7 +3271,7 @@ namespace JS_Visual_Programmer
                     buttonSend.Text = "下载";
                 }
 
-                cancel_dawnload();
+                cancel_download();
             }
         }
 
@@ -3401,7 +3401,7 @@ namespace JS_Visual_Programmer
             config_ini_file.File_WriteString(IniCommon.config_node[4], IniCommon.ui_config_table[0], comboBox_chip_series_sel.SelectedItem.ToString(), config_path);
 
             // Changing series always leaves compatibility mode and clears the NVR path.
-            checkBox1.Checked = false;
+            checkBox_compatible_mode.Checked = false;
             comboBox_load_nvr_file.BackColor = Color.GhostWhite;
             comboBox_load_nvr_file.Text = "";
 
@@ -3412,13 +3412,13 @@ namespace JS_Visual_Programmer
                 || (comboBox_chip_series_sel.Text.Equals("TS32F020"))
                 )
             {
-                checkBox1.Visible = true;
+                checkBox_compatible_mode.Visible = true;
                 button_load_nvr_file.Visible = true;
                 comboBox_load_nvr_file.Visible = true;
             }
             else
             {
-                checkBox1.Visible = false;
+                checkBox_compatible_mode.Visible = false;
                 button_load_nvr_file.Visible = false;
                 comboBox_load_nvr_file.Visible = false;
             }
@@ -3667,13 +3667,13 @@ namespace JS_Visual_Programmer
                 return;
             }
 			skinProgressBar_course.Value = 0;
-            // Set before ControlDisable so the download button is disabled as well. start_dawnload
+            // Set before ControlDisable so the download button is disabled as well. start_download
             // clears it.
-            BootUpgradeStatu = true;           //固件升级
+            BootUpgradeStatus = true;           //固件升级
 
             ControlDisable();
             // No worker starts when packing fails, so the controls are given back here.
-            if (false == start_dawnload())
+            if (false == start_download())
             {
                 ControlEnable();
             }
@@ -3800,7 +3800,7 @@ namespace JS_Visual_Programmer
             this.comboBox_chip_series_sel.Tag = false;
         }
 
-        private void comboBox_DropDowm(object sender, EventArgs e)
+        private void comboBox_DropDown(object sender, EventArgs e)
         {
             this.comboBox_chip_series_sel.Tag = false;
         }
@@ -3821,7 +3821,7 @@ namespace JS_Visual_Programmer
 
         }
 
-        private void Label5_Click(object sender, EventArgs e)
+        private void label_chip_core_Click(object sender, EventArgs e)
         {
 
         }
@@ -3846,9 +3846,9 @@ namespace JS_Visual_Programmer
             config_ini_file.File_WriteString(IniCommon.config_node[4], IniCommon.ui_config_table[9], comboBox_chip_core_sel.Text, config_path);
 
 
-            string c = comboBox_chip_core_sel.Text;
+            string chip_core = comboBox_chip_core_sel.Text;
             {
-                chip_core_config_path = dir + "\\Driver\\" + c + "\\" + c + "_config.cfg";
+                chip_core_config_path = dir + "\\Driver\\" + chip_core + "\\" + chip_core + "_config.cfg";
 
                 int index = -1;
                 int index2 = -1;
@@ -3860,17 +3860,17 @@ namespace JS_Visual_Programmer
                 // SetWorkModeTable.
                 this.chip_core_type = (TYPE_ENUM_CHIP_CORE)MainForm.chip_core_tab.ToList().IndexOf(this.config_chip_core);
 
-                string a = config_ini_file.File_ReadString(IniCommon.config_node[0], IniCommon.ui_config_chip_series_sel_table[1], chip_core_config_path);
+                string chip_series_sel = config_ini_file.File_ReadString(IniCommon.config_node[0], IniCommon.ui_config_chip_series_sel_table[1], chip_core_config_path);
 
                 comboBox_chip_series_sel.Items.Clear();
-                string _stm = config_ini_file.File_ReadString(IniCommon.config_node[4], IniCommon.ui_config_table[0], config_path);
+                string stm = config_ini_file.File_ReadString(IniCommon.config_node[4], IniCommon.ui_config_table[0], config_path);
 
                 if (0 != strfac.Length)
                 {
                     for (int i = 0; i < strfac.Length; i++)
                     {
                         comboBox_chip_series_sel.Items.Add(strfac[i]);
-                        if (0 == string.Compare(_stm, strfac[i], false))
+                        if (0 == string.Compare(stm, strfac[i], false))
                         {
                             index = i;
                         }
@@ -3881,17 +3881,16 @@ namespace JS_Visual_Programmer
                 if (-1 == index)
                 {
                     index = 0;
-                    config_ini_file.File_WriteString(IniCommon.config_node[4], IniCommon.ui_config_table[0], a, config_path);
+                    config_ini_file.File_WriteString(IniCommon.config_node[4], IniCommon.ui_config_table[0], chip_series_sel, config_path);
                 }
                 // This fires the series handler, which already rebuilds the model list, the chip
                 // ID and fm for the selected series.
                 comboBox_chip_series_sel.SelectedIndex = index;
 
                 string ini_node_factory = IniCommon.config_node[1] + config_ini_file.File_ReadString(IniCommon.config_node[4], IniCommon.ui_config_table[0], config_path) + IniCommon.config_node[2];
-                string b = config_ini_file.File_ReadString(ini_node_factory, IniCommon.ui_config_chip_sel_table[1], chip_core_config_path);
+                string chip_sel = config_ini_file.File_ReadString(ini_node_factory, IniCommon.ui_config_chip_sel_table[1], chip_core_config_path);
 
                 comboBox_chip_sel.Items.Clear();
-                string __stm = config_ini_file.File_ReadString(IniCommon.config_node[4], IniCommon.ui_config_table[1], config_path);
 
                 string chip_sel_ini_node = IniCommon.config_node[1] + config_ini_file.File_ReadString(IniCommon.config_node[4],
                     IniCommon.ui_config_table[0], config_path) + IniCommon.config_node[2];
@@ -3921,7 +3920,7 @@ namespace JS_Visual_Programmer
                 if (-1 == index2)
                 {
                     index2 = 0;
-                    config_ini_file.File_WriteString(IniCommon.config_node[4], IniCommon.ui_config_table[1], b, config_path);
+                    config_ini_file.File_WriteString(IniCommon.config_node[4], IniCommon.ui_config_table[1], chip_sel, config_path);
                 }
                 comboBox_chip_sel.SelectedIndex = index2;
 
@@ -3970,11 +3969,11 @@ namespace JS_Visual_Programmer
 
         }
 
-        private void button1_Click(object sender, EventArgs e)//加载NVR
+        private void button_load_nvr_file_Click(object sender, EventArgs e)//加载NVR
         {
 
             // NVR files can be loaded only in compatibility mode.
-            if (!checkBox1.Checked)
+            if (!checkBox_compatible_mode.Checked)
             {
                 TextPrint("Please refer to the documentation or contact the supplier！\r\n");
                 return;
@@ -4043,7 +4042,7 @@ namespace JS_Visual_Programmer
             }
         }
 
-        private void comboBox1_SelectedIndexChanged(object sender, EventArgs e)
+        private void comboBox_load_nvr_file_SelectedIndexChanged(object sender, EventArgs e)
         {
             config_ini_file.File_WriteString(IniCommon.config_node[5], IniCommon.ui_config_table[5], comboBox_load_nvr_file.Text, config_path);
 
@@ -4072,7 +4071,7 @@ namespace JS_Visual_Programmer
            
         }
 
-        private void checkBox1_CheckedChanged(object sender, EventArgs e)
+        private void checkBox_compatible_mode_CheckedChanged(object sender, EventArgs e)
         {
             // For chip IDs other than 0x1001 and 0x2000 the shown checksum is cleared on every
             // toggle.
@@ -4092,11 +4091,11 @@ namespace JS_Visual_Programmer
             }
             else
             {
-                checkBox1.Checked = false;
+                checkBox_compatible_mode.Checked = false;
                 return;
             }
 
-            if (true == checkBox1.Checked)
+            if (true == checkBox_compatible_mode.Checked)
             {
                 comboBox_load_nvr_file.BackColor = Color.White;
 

@@ -91,13 +91,13 @@ namespace JS_Visual_Programmer.Tests
             Ui.Run(() =>
             {
                 MainForm form = Ui.Start(null, JS32L010);
-                CheckBox compatible = Ui.Get<CheckBox>(form, "checkBox1");
+                CheckBox compatible = Ui.Get<CheckBox>(form, "checkBox_compatible_mode");
                 compatible.Checked = true;
                 Assert.True(compatible.Checked);
 
                 string nvr = Path.GetTempFileName();
                 File.WriteAllBytes(nvr, new byte[64]);
-                Ui.WithDialogs(() => Ui.Click(form, "button1_Click"), dialog => Ui.PickFile(dialog, nvr));
+                Ui.WithDialogs(() => Ui.Click(form, "button_load_nvr_file_Click"), dialog => Ui.PickFile(dialog, nvr));
                 Assert.Contains("选择nvr文件成功", Ui.Log(form));
 
                 string bin = Path.GetTempFileName();
@@ -113,7 +113,7 @@ namespace JS_Visual_Programmer.Tests
             Ui.Run(() =>
             {
                 MainForm form = Ui.Start(null, JS32L010);
-                Ui.Get<CheckBox>(form, "checkBox1").Checked = true;
+                Ui.Get<CheckBox>(form, "checkBox_compatible_mode").Checked = true;
                 string bin = Path.GetTempFileName();
                 File.WriteAllText(bin, "123456789" + "ABCDEFGH");
                 Ui.Choose(form, "comboBox_load_bin_file", bin);
