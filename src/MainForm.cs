@@ -1055,7 +1055,7 @@ namespace JS_Visual_Programmer
             }
             else
             {
-                textBox_InputMessage.AppendText(System.DateTime.Now.ToLongTimeString().ToString() + " : ");
+                textBox_InputMessage.AppendText(System.DateTime.Now.ToLongTimeString() + " : ");
                 textBox_InputMessage.AppendText(str);
             }
         }
@@ -1732,7 +1732,7 @@ namespace JS_Visual_Programmer
                     // The flag table index is the series list index plus 1, the same series number
                     // GetCmd writes at byte 6.
                     sel_index = sel_index + 1;
-                    chip_flag = (uint)config_ini_file.File_ReadHex(IniCommon.config_node[10], IniCommon.ui_config_chip_flag_table[sel_index], chip_core_config_path);
+                    chip_flag = config_ini_file.File_ReadHex(IniCommon.config_node[10], IniCommon.ui_config_chip_flag_table[sel_index], chip_core_config_path);
 
                     SetCurChipId(chip_flag);
                 }        
@@ -2071,10 +2071,10 @@ namespace JS_Visual_Programmer
             }
             char[] char_chip_series_buff = new char[chip_series_name_len];
 
-            DownCmdFileBuf[56] = (byte)(0x00);
-            DownCmdFileBuf[57] = (byte)(0x00);
-            DownCmdFileBuf[58] = (byte)(0x00);
-            DownCmdFileBuf[59] = (byte)(0x00);  // 默认关闭
+            DownCmdFileBuf[56] = 0x00;
+            DownCmdFileBuf[57] = 0x00;
+            DownCmdFileBuf[58] = 0x00;
+            DownCmdFileBuf[59] = 0x00;  // 默认关闭
 
             char_chip_series_buff = comboBox_chip_series_sel.Text.ToCharArray();
 
@@ -2083,7 +2083,7 @@ namespace JS_Visual_Programmer
             // at least two characters.
             if ((char_chip_series_buff[0] == 'T') && (char_chip_series_buff[1] == 'S'))
             {
-                DownCmdFileBuf[56] = (byte)(0x01);//启用芯片序列号读取
+                DownCmdFileBuf[56] = 0x01;//启用芯片序列号读取
             }
 
             for (int i2 = 0; i2 < chip_series_name_len; i2++)
@@ -2217,7 +2217,7 @@ namespace JS_Visual_Programmer
             int add_offset = (int)Index - (int)TYPE_DOWNLOADE_FILE_INDEX.FLASH_FILE_NVR;
             // Offsets are read little-endian. At start slot 0 holds 0x00003000 and slots 1 to 3
             // hold 0xFFFFFFFF, which reads as -1 and marks a slot not yet placed.
-            int pre_offset = (int)BitConverter.ToInt32(table, add_offset * 4);
+            int pre_offset = BitConverter.ToInt32(table, add_offset * 4);
 
             if (-1 == pre_offset)
             {
@@ -3473,7 +3473,7 @@ namespace JS_Visual_Programmer
             // GetCmd writes at byte 6.
             sel_index = comboBox_chip_series_sel.Items.IndexOf(comboBox_chip_series_sel.Text);
             sel_index = sel_index + 1;
-            chip_flag = (uint)config_ini_file.File_ReadHex(IniCommon.config_node[10], IniCommon.ui_config_chip_flag_table[sel_index], chip_core_config_path);
+            chip_flag = config_ini_file.File_ReadHex(IniCommon.config_node[10], IniCommon.ui_config_chip_flag_table[sel_index], chip_core_config_path);
 
             SetCurChipId(chip_flag);
 
@@ -3711,7 +3711,7 @@ namespace JS_Visual_Programmer
             if (DialogResult.OK == savedialog.ShowDialog() && savedialog.FileName.Length > 0)
             {
                 string Dlgstr;
-                Dlgstr = savedialog.FileName.ToString();
+                Dlgstr = savedialog.FileName;
                 // StreamWriter with only a path writes UTF-8 without a byte-order mark.
                 StreamWriter sw = new StreamWriter(Dlgstr);
                 sw.Write(textBox_InputMessage.Text);
@@ -3934,7 +3934,7 @@ namespace JS_Visual_Programmer
                     chip_flag = 0xffffffff;
                     sel_index = comboBox_chip_series_sel.Items.IndexOf(comboBox_chip_series_sel.Text);
                     sel_index = sel_index + 1;
-                    chip_flag = (uint)config_ini_file.File_ReadHex(IniCommon.config_node[10], IniCommon.ui_config_chip_flag_table[sel_index], chip_core_config_path);
+                    chip_flag = config_ini_file.File_ReadHex(IniCommon.config_node[10], IniCommon.ui_config_chip_flag_table[sel_index], chip_core_config_path);
 
                     SetCurChipId(chip_flag);
 

@@ -96,7 +96,7 @@ namespace JS_Visual_Programmer
             InitializeComponent();
         }
        
-        public SettingFrom(uint conut, bool Langue_English_pri)
+        public SettingFrom(uint count, bool Langue_English_pri)
         {        
             Langue_English_temp = Langue_English_pri;
                             
@@ -445,8 +445,8 @@ namespace JS_Visual_Programmer
 
             checkBox_forbid_end_value.Checked = true;
             checkBox_forbid_rolling_code.Checked = true;
-            update_cfg.File_WriteInteger(IniCommon.config_node[14], IniCommon.ui_setting_config_rolling_code_table[7], (uint)1, config_path);
-            update_cfg.File_WriteInteger(IniCommon.config_node[14], IniCommon.ui_setting_config_rolling_code_table[8], (uint)1, config_path);
+            update_cfg.File_WriteInteger(IniCommon.config_node[14], IniCommon.ui_setting_config_rolling_code_table[7], 1, config_path);
+            update_cfg.File_WriteInteger(IniCommon.config_node[14], IniCommon.ui_setting_config_rolling_code_table[8], 1, config_path);
             if (checkBox_forbid_rolling_code.Checked)
             {
                 textBox_byte_number.Enabled = false;
@@ -486,7 +486,7 @@ namespace JS_Visual_Programmer
                 radioButton_NVR.Checked = false;
                 radioButton_NVR.Enabled = false;
                 radioButton_MAIN.Checked = true; 
-                update_cfg.File_WriteInteger(IniCommon.config_node[14], IniCommon.ui_setting_config_rolling_code_table[6], (uint)1, config_path);
+                update_cfg.File_WriteInteger(IniCommon.config_node[14], IniCommon.ui_setting_config_rolling_code_table[6], 1, config_path);
             }
             //保密机型
             if ((uint)TYPE_ENUM_CHIP_ID.CHIP_ID_JS32L011 == emain.GetCurChipID())
@@ -921,36 +921,36 @@ namespace JS_Visual_Programmer
 
                 if (radioButton_little_endian.Checked)
                 {
-                    update_cfg.File_WriteInteger(IniCommon.config_node[14], IniCommon.ui_setting_config_rolling_code_table[5], (uint)0, config_path);
+                    update_cfg.File_WriteInteger(IniCommon.config_node[14], IniCommon.ui_setting_config_rolling_code_table[5], 0, config_path);
                 }
                 else
                 {
-                    update_cfg.File_WriteInteger(IniCommon.config_node[14], IniCommon.ui_setting_config_rolling_code_table[5], (uint)1, config_path);
+                    update_cfg.File_WriteInteger(IniCommon.config_node[14], IniCommon.ui_setting_config_rolling_code_table[5], 1, config_path);
                 }
                 if (radioButton_NVR.Checked)
                 {
-                    update_cfg.File_WriteInteger(IniCommon.config_node[14], IniCommon.ui_setting_config_rolling_code_table[6], (uint)0, config_path);
+                    update_cfg.File_WriteInteger(IniCommon.config_node[14], IniCommon.ui_setting_config_rolling_code_table[6], 0, config_path);
                 }
                 else
                 {
-                    update_cfg.File_WriteInteger(IniCommon.config_node[14], IniCommon.ui_setting_config_rolling_code_table[6], (uint)1, config_path);
+                    update_cfg.File_WriteInteger(IniCommon.config_node[14], IniCommon.ui_setting_config_rolling_code_table[6], 1, config_path);
                 }
                 if (checkBox_forbid_end_value.Checked)
                 {
-                    update_cfg.File_WriteInteger(IniCommon.config_node[14], IniCommon.ui_setting_config_rolling_code_table[7], (uint)1, config_path);
+                    update_cfg.File_WriteInteger(IniCommon.config_node[14], IniCommon.ui_setting_config_rolling_code_table[7], 1, config_path);
                 }
                 else
                 {
-                    update_cfg.File_WriteInteger(IniCommon.config_node[14], IniCommon.ui_setting_config_rolling_code_table[7], (uint)0, config_path);
+                    update_cfg.File_WriteInteger(IniCommon.config_node[14], IniCommon.ui_setting_config_rolling_code_table[7], 0, config_path);
                 }
             }
             if (checkBox_forbid_rolling_code.Checked)
             {
-                update_cfg.File_WriteInteger(IniCommon.config_node[14], IniCommon.ui_setting_config_rolling_code_table[8], (uint)1, config_path);
+                update_cfg.File_WriteInteger(IniCommon.config_node[14], IniCommon.ui_setting_config_rolling_code_table[8], 1, config_path);
             }
             else
             {
-                update_cfg.File_WriteInteger(IniCommon.config_node[14], IniCommon.ui_setting_config_rolling_code_table[8], (uint)0, config_path);
+                update_cfg.File_WriteInteger(IniCommon.config_node[14], IniCommon.ui_setting_config_rolling_code_table[8], 0, config_path);
             }
             
             if (Langue_English_temp==false)
