@@ -86,7 +86,7 @@ namespace JS_Visual_Programmer
             this.radioButton_little_endian = new System.Windows.Forms.RadioButton();
             this.radioButton_big_endian = new System.Windows.Forms.RadioButton();
             this.button_save = new System.Windows.Forms.Button();
-            this.button_closs = new System.Windows.Forms.Button();
+            this.button_close = new System.Windows.Forms.Button();
             this.pageSetupDialog1 = new System.Windows.Forms.PageSetupDialog();
             this.tabPage_other_setting = new System.Windows.Forms.TabPage();
             this.groupBox_barcode_information = new System.Windows.Forms.GroupBox();
@@ -697,7 +697,7 @@ namespace JS_Visual_Programmer
             this.textBox_byte_number.Text = "1";
             this.textBox_byte_number.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
             this.textBox_byte_number.TextChanged += new System.EventHandler(this.textBox_byte_number_TextChanged);
-            this.textBox_byte_number.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.textBox_byte_numberr_KeyPress);
+            this.textBox_byte_number.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.textBox_byte_number_KeyPress);
             // 
             // label_bytes
             // 
@@ -809,15 +809,15 @@ namespace JS_Visual_Programmer
             this.button_save.UseVisualStyleBackColor = true;
             this.button_save.Click += new System.EventHandler(this.button_save_Click);
             // 
-            // button_closs
+            // button_close
             // 
-            this.button_closs.Location = new System.Drawing.Point(465, 298);
-            this.button_closs.Name = "button_closs";
-            this.button_closs.Size = new System.Drawing.Size(75, 23);
-            this.button_closs.TabIndex = 22;
-            this.button_closs.Text = "退出";
-            this.button_closs.UseVisualStyleBackColor = true;
-            this.button_closs.Click += new System.EventHandler(this.button_closs_Click);
+            this.button_close.Location = new System.Drawing.Point(465, 298);
+            this.button_close.Name = "button_close";
+            this.button_close.Size = new System.Drawing.Size(75, 23);
+            this.button_close.TabIndex = 22;
+            this.button_close.Text = "退出";
+            this.button_close.UseVisualStyleBackColor = true;
+            this.button_close.Click += new System.EventHandler(this.button_close_Click);
             // 
             // tabPage_other_setting
             // 
@@ -947,7 +947,7 @@ namespace JS_Visual_Programmer
             this.ClientSize = new System.Drawing.Size(552, 327);
             this.Controls.Add(this.button_save);
             this.Controls.Add(tabControl_setting);
-            this.Controls.Add(this.button_closs);
+            this.Controls.Add(this.button_close);
             this.Name = "SettingFrom";
             this.Text = "烧录器参数";
             this.Load += new System.EventHandler(this.SettingFrom_Load);
@@ -1018,7 +1018,7 @@ namespace JS_Visual_Programmer
         private System.Windows.Forms.TextBox textBox_StableTime;
         private System.Windows.Forms.Label label_StableTime;
         private System.Windows.Forms.Button button_save;
-        private System.Windows.Forms.Button button_closs;
+        private System.Windows.Forms.Button button_close;
         private System.Windows.Forms.Label label_PowerOffTime;
         private System.Windows.Forms.TextBox textBox_PowerOffTime;
         private System.Windows.Forms.TabPage tabPage_rolling_code;

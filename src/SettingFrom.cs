@@ -110,7 +110,7 @@ namespace JS_Visual_Programmer
             {        
                 button_save.Text = "Save";
                 this.Text = "PROGRAMMER ";
-                button_closs.Text = "Exit";
+                button_close.Text = "Exit";
                 tabPage_machine .Text = "Programmer Control";
                 groupBox4.Text = "Status";
                         label1 .Text = " Working Condition：";
@@ -729,7 +729,7 @@ namespace JS_Visual_Programmer
             return true;
         }
         #endregion
-        private void button_closs_Click(object sender, EventArgs e)
+        private void button_close_Click(object sender, EventArgs e)
         {
             this.Close();
         }
@@ -1311,7 +1311,7 @@ namespace JS_Visual_Programmer
                   
         }
 
-        private void textBox_byte_numberr_KeyPress(object sender, KeyPressEventArgs e)
+        private void textBox_byte_number_KeyPress(object sender, KeyPressEventArgs e)
         {
             if (((int)e.KeyChar >= '1' && e.KeyChar <= '8') ||
                (e.KeyChar == 8)
