@@ -1289,7 +1289,7 @@ namespace JS_Visual_Programmer
             byte[] databuf;
             byte[] headbuf;
             byte hexa;
-            string Type = null;
+            string ModelName = null;
             string VerHex = null;
             uint CalculateCrc32 = 0;
             int sum_ch = 0;
@@ -1453,7 +1453,7 @@ namespace JS_Visual_Programmer
                 }
                 for (int i = 0; i < sum_ch; i++)
                 {
-                    Type += Convert.ToChar(headbuf[i]);
+                    ModelName += Convert.ToChar(headbuf[i]);
                 }
 
                 // The version byte is shown as decimal digits, tens first and then units. 0x17
@@ -1506,14 +1506,14 @@ namespace JS_Visual_Programmer
                     || (0 == string.Compare(comboBox_chip_sel.Text, "TS32F020B", false))
                     )
                 {
-                    if ((0 != string.Compare(Type, "TS32F020A", false)) && (0 != string.Compare(Type, "TS32F020B", false)))
+                    if ((0 != string.Compare(ModelName, "TS32F020A", false)) && (0 != string.Compare(ModelName, "TS32F020B", false)))
                     {
                         this.label_check_sel.Text = "XXXXXXXX";
                         this.label_check_sel.ForeColor = Color.FromArgb(204, 204, 204);
                         return false;
                     }
                 }
-                else if ((null == Type) || (false == comboBox_chip_sel.Text.Contains(Type)))
+                else if ((null == ModelName) || (false == comboBox_chip_sel.Text.Contains(ModelName)))
                 {
                     this.label_check_sel.Text = "XXXXXXXX";
                     this.label_check_sel.ForeColor = Color.FromArgb(204, 204, 204);
